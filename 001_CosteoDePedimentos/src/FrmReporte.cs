@@ -53,6 +53,8 @@ namespace CosteoDePedimentos
 
             // Constructor arguments overwrite the empty defaults set above; formatoFecha must be
             // set before any date is formatted for a search or parameter.
+            // The menu passes codes "10".."18" (no 13); each names its report file.
+            reporte = new[] { "ReportePedimento.rpt", "ReportePorProducto.rpt", "ReportePedimentoSalida.rpt", "", "ReportePorPeso.rpt", "ReportePedimentoProveedor.rpt", "ReportePedimentoProveedorDetalle.rpt", "ReportePedimentoFechas.rpt", "ReportePedimentoDetalle.rpt" }[int.Parse(reporte) - 10];
             this.reporte = reporte;
             this.formatoFecha = formatoFecha;
             this.dirLogotipo = dirLogotipo;

@@ -40,7 +40,7 @@ namespace CosteoDePedimentos
             conexion = objFuncsConSQL.doConexionSQL(bd);
             // Counts the rows in sys.databases whose name matches the current database. The result
             // is passed through getSelectQueryId and compared below.
-            result = objFunc.getSelectQueryId("1", "COUNT(*)", "sys.databases WHERE name = DB_NAME()", conexion);
+            result = new clsFuncionesSQL().MSSQLgetSelectQueryInt("sys.databases", "COUNT(*)", "name = DB_NAME()", conexion);
             // The connection is closed before the result is evaluated, so it is never left open on
             // this path.
             objFuncsConSQL.doCerrarConexionSQL(conexion);

@@ -189,6 +189,7 @@ namespace CosteoDePedimentos
             this.Name = "frmReporte";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Reporte";
+            this.Load += new EventHandler(this.frmReporte_Load);
             this.toolSubMenuPedimentos.ResumeLayout(false);
             this.toolSubMenuPedimentos.PerformLayout();
             this.ResumeLayout(false);

@@ -14,8 +14,8 @@ namespace SDKCon
             {
 
                 SqlConnection conMSSQL = new SqlConnection();
-                conMSSQL.ConnectionString = "User ID=" + contrasena + ";"
-                                                               + "Password=" + usuario + ";"
+                conMSSQL.ConnectionString = "User ID=" + usuario + ";"
+                                                               + "Password=" + contrasena + ";"
                                                                + "Persist Security Info=True;"
                                                                + "Connect Timeout=300;"
                                                                + "Data Source=" + server;
@@ -39,7 +39,7 @@ namespace SDKCon
                                                                                                           //     > En caso de que no se pueda abrir la conexión regresa "NULL"
         {
             SqlConnection conMSSQL = new SqlConnection();
-            String cadenaConexion = "User ID=" + contrasena + ";" + "Password=" + usuario + ";"
+            String cadenaConexion = "User ID=" + usuario + ";" + "Password=" + contrasena + ";"
                                                                    + "Persist Security Info=True;"
                                                                    + "Connect Timeout=300;"
                                                                    + "Initial Catalog=" + bd + ";"

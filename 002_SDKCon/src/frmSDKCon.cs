@@ -80,8 +80,8 @@ namespace SDKCon
             {
                 conMSSQL = clsCon.doConexionMSSQL(instanciaMSSQL, bdEmpresa, usuarioMSSQL, contMSSQL);
                 codigoConcepto = clsFunSQL.MSSQLgetSelectQueryString("Concepto_Compra_Aduana", "fla_Codigo", "fcp_Activado = 1", conMSSQL);
-                rutaEmpresa = clsFunSQL.MSSQLgetSelectQueryString("BRAMENEX_Config_Empresa", "Ruta_Empresa_Comercial", "", conMSSQL);
-                SinPedimento = Convert.ToBoolean(clsFunSQL.MSSQLgetSelectQueryInt("BRAMENEX_Config_Empresa", "Sin_Pedimento", "", conMSSQL));
+                rutaEmpresa = clsFunSQL.MSSQLgetSelectQueryString("BRAMENEX_Config_Empresa", "Ruta_Empresa_Comercial", "1 = 1", conMSSQL);
+                SinPedimento = Convert.ToBoolean(clsFunSQL.MSSQLgetSelectQueryInt("BRAMENEX_Config_Empresa", "Sin_Pedimento", "1 = 1", conMSSQL));
                 clsCon.closeConexionMSSQL(conMSSQL);
                 if (codigoConcepto.Equals("") && rutaEmpresa.Equals(""))
                 {
@@ -378,7 +378,8 @@ namespace SDKCon
                             clsFunSQL.MSSQLsetUpdateQuery("BRAMENEX_PedimentosDet", "Cuenta_Comercial = " + dPd1["nCta"].ToString(), "idFac = " + idDocumento.ToString() + " and idFol = " + dPd1["IdMov"].ToString(), conCESA);
                         }
                     }
-                    idDocSaldar = Convert.ToDouble(clsFunSQL.MSSQLgetSelectQueryString("BRAMENEX_Facturas", "IdDocumento", string.Format("IdCompra = {0}", idCompra), conMSSQL));
+                    aa = clsFunSQL.MSSQLgetSelectQueryString("BRAMENEX_Facturas", "IdDocumento", string.Format("IdCompra = {0}", idCompra), conMSSQL);
+                    idDocSaldar = aa.Equals("") ? 0 : Convert.ToDouble(aa);
                     aa = clsCom.SALDAR_Compra(idDocSaldar, numMoneda, "", serie, folio, codigoConcepto, codCtvProv, tipoCambio);
                     if (aa.Trim().Length > 0)
                     {
