@@ -50,6 +50,7 @@ namespace CosteoDePedimentos
             this.btnTest.Image = global::CosteoDePedimentos.Properties.Resources.cadena03;
             this.btnTest.Location = new System.Drawing.Point(264, 78);
             this.btnTest.Name = "btnTest";
+            this.btnTest.Text = "✔";
             this.btnTest.Size = new System.Drawing.Size(33, 28);
             this.btnTest.TabIndex = 17;
             this.btnTest.UseVisualStyleBackColor = true;
@@ -60,6 +61,7 @@ namespace CosteoDePedimentos
             this.lblContrasena.AutoSize = true;
             this.lblContrasena.Location = new System.Drawing.Point(139, 66);
             this.lblContrasena.Name = "lblContrasena";
+            this.lblContrasena.Text = "Contraseña";
             this.lblContrasena.Size = new System.Drawing.Size(87, 16);
             this.lblContrasena.TabIndex = 16;
             // 
@@ -68,6 +70,7 @@ namespace CosteoDePedimentos
             this.lblUsuario.AutoSize = true;
             this.lblUsuario.Location = new System.Drawing.Point(15, 66);
             this.lblUsuario.Name = "lblUsuario";
+            this.lblUsuario.Text = "Usuario";
             this.lblUsuario.Size = new System.Drawing.Size(62, 16);
             this.lblUsuario.TabIndex = 15;
             // 
@@ -76,6 +79,7 @@ namespace CosteoDePedimentos
             this.lblServidor.AutoSize = true;
             this.lblServidor.Location = new System.Drawing.Point(15, 13);
             this.lblServidor.Name = "lblServidor";
+            this.lblServidor.Text = "Servidor";
             this.lblServidor.Size = new System.Drawing.Size(67, 16);
             this.lblServidor.TabIndex = 14;
             // 
@@ -108,6 +112,7 @@ namespace CosteoDePedimentos
             this.btnSalir.Font = new System.Drawing.Font(System.Windows.Forms.Control.DefaultFont.FontFamily, 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnSalir.Location = new System.Drawing.Point(251, 225);
             this.btnSalir.Name = "btnSalir";
+            this.btnSalir.Text = "Salir";
             this.btnSalir.Size = new System.Drawing.Size(82, 26);
             this.btnSalir.TabIndex = 10;
             this.btnSalir.UseVisualStyleBackColor = true;
@@ -118,6 +123,7 @@ namespace CosteoDePedimentos
             this.btnAceptar.Font = new System.Drawing.Font(System.Windows.Forms.Control.DefaultFont.FontFamily, 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnAceptar.Location = new System.Drawing.Point(163, 225);
             this.btnAceptar.Name = "btnAceptar";
+            this.btnAceptar.Text = "Aceptar";
             this.btnAceptar.Size = new System.Drawing.Size(82, 26);
             this.btnAceptar.TabIndex = 9;
             this.btnAceptar.UseVisualStyleBackColor = true;
@@ -145,6 +151,7 @@ namespace CosteoDePedimentos
             this.tpConexion.Controls.Add(this.txtContrasena);
             this.tpConexion.Location = new System.Drawing.Point(4, 25);
             this.tpConexion.Name = "tpConexion";
+            this.tpConexion.Text = "Servidor SQL";
             this.tpConexion.Padding = new System.Windows.Forms.Padding(3);
             this.tpConexion.Size = new System.Drawing.Size(313, 178);
             this.tpConexion.TabIndex = 0;
@@ -156,6 +163,7 @@ namespace CosteoDePedimentos
             this.tpContpaqi.Controls.Add(this.groupBox1);
             this.tpContpaqi.Location = new System.Drawing.Point(4, 25);
             this.tpContpaqi.Name = "tpContpaqi";
+            this.tpContpaqi.Text = "Comercial y contabilidad";
             this.tpContpaqi.Padding = new System.Windows.Forms.Padding(3);
             this.tpContpaqi.Size = new System.Drawing.Size(313, 178);
             this.tpContpaqi.TabIndex = 1;
@@ -169,6 +177,7 @@ namespace CosteoDePedimentos
             this.groupBox2.Controls.Add(this.txtConCon);
             this.groupBox2.Location = new System.Drawing.Point(6, 90);
             this.groupBox2.Name = "groupBox2";
+            this.groupBox2.Text = "Contabilidad";
             this.groupBox2.Size = new System.Drawing.Size(301, 78);
             this.groupBox2.TabIndex = 11;
             this.groupBox2.TabStop = false;
@@ -178,6 +187,7 @@ namespace CosteoDePedimentos
             this.lblUsuCon.AutoSize = true;
             this.lblUsuCon.Location = new System.Drawing.Point(3, 23);
             this.lblUsuCon.Name = "lblUsuCon";
+            this.lblUsuCon.Text = "Usuario";
             this.lblUsuCon.Size = new System.Drawing.Size(62, 16);
             this.lblUsuCon.TabIndex = 8;
             // 
@@ -194,6 +204,7 @@ namespace CosteoDePedimentos
             this.lblConCon.AutoSize = true;
             this.lblConCon.Location = new System.Drawing.Point(154, 23);
             this.lblConCon.Name = "lblConCon";
+            this.lblConCon.Text = "Contraseña";
             this.lblConCon.Size = new System.Drawing.Size(87, 16);
             this.lblConCon.TabIndex = 9;
             // 
@@ -212,6 +223,7 @@ namespace CosteoDePedimentos
             this.groupBox1.Controls.Add(this.lblConCom);
             this.groupBox1.Location = new System.Drawing.Point(6, 6);
             this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Text = "Comercial";
             this.groupBox1.Size = new System.Drawing.Size(301, 78);
             this.groupBox1.TabIndex = 10;
             this.groupBox1.TabStop = false;
@@ -236,6 +248,7 @@ namespace CosteoDePedimentos
             this.lblUsuCom.AutoSize = true;
             this.lblUsuCom.Location = new System.Drawing.Point(3, 21);
             this.lblUsuCom.Name = "lblUsuCom";
+            this.lblUsuCom.Text = "Usuario";
             this.lblUsuCom.Size = new System.Drawing.Size(62, 16);
             this.lblUsuCom.TabIndex = 6;
             // 
@@ -244,6 +257,7 @@ namespace CosteoDePedimentos
             this.lblConCom.AutoSize = true;
             this.lblConCom.Location = new System.Drawing.Point(154, 21);
             this.lblConCom.Name = "lblConCom";
+            this.lblConCom.Text = "Contraseña";
             this.lblConCom.Size = new System.Drawing.Size(87, 16);
             this.lblConCom.TabIndex = 7;
             // 
@@ -258,6 +272,7 @@ namespace CosteoDePedimentos
             this.Controls.Add(this.btnAceptar);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmConexion";
+            this.Text = "Configuración de conexión";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmConexion_FormClosing);
             this.Load += new System.EventHandler(this.frmConexion_Load);
             this.tpcConexion.ResumeLayout(false);

@@ -266,7 +266,7 @@ static class Dialecto
         for (int i = 0; i < t.Count; i++)
         {
             var k = t[i];
-            string u = k.U, prev = o.Count > 0 ? o[^1].U : "";
+            string u = k.U, prev = o.Count == 0 ? "" : o[^1].K == 'o' ? o[^1].T : o[^1].U;
             if (Op(t, i, "(")) d++;
             else if (Op(t, i, ")"))
             {
@@ -320,7 +320,7 @@ static class Dialecto
                 i = e;
                 continue;
             }
-            else if (k.K == 's' && prev is "=" or "<>" or "!=" && k.T.ToUpperInvariant() is "TRUE" or "FALSE")
+            else if (k.K == 's' && (prev is "=" or "<>" or "!=" || (prev is "," or "(" && Es(t, 0, "INSERT"))) && k.T.ToUpperInvariant() is "TRUE" or "FALSE")
                 k = new Tok('n', k.T.ToUpperInvariant() == "TRUE" ? "1" : "0");
             else if (k.K == 's')
                 k = new Tok('s', Fecha(k.T, m.FormatoFecha));
