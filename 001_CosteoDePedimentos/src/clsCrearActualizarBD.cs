@@ -122,6 +122,7 @@ namespace CosteoDePedimentos
             sql.AppendLine("( ");
             // The key column is declared as ID but referenced as Id in the constraint. This works
             // on a case-insensitive collation.
+            sql.AppendLine("Pedimentos char(1), Aduanas char(1), Facturas char(1), ");
             sql.AppendLine("ID smallint identity not null ");
             sql.AppendLine("CONSTRAINT PK_scpcConfiguracion ");
             sql.AppendLine("PRIMARY KEY CLUSTERED ");
@@ -543,8 +544,8 @@ namespace CosteoDePedimentos
         {
             StringBuilder sql = new StringBuilder();
             sql.AppendLine("INSERT INTO scpcConfiguracion ");
-            // The insert names the columns Pedimentos, Aduanas and Facturas. They must exist in
-            // scpcConfiguracion when this runs.
+            // The insert names the columns Pedimentos, Aduanas and Facturas that
+            // CREATE_Tabla_scpcConfiguracion creates.
             sql.AppendLine("(Pedimentos, Aduanas, Facturas) ");
             sql.AppendLine("VALUES ('1', '1', '1')");
 
