@@ -4,6 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 RAIZ=$PWD
+INICIADOS=""
 C1=$RAIZ/001_CosteoDePedimentos/bin/Release/net48
 C2=$RAIZ/002_SDKCon/bin/Release/net48
 export MONO_IOMAP=all MONO_REGISTRY_PATH=$RAIZ/stubs/registro
@@ -25,6 +26,7 @@ servidor() {
   (echo > /dev/tcp/127.0.0.1/$puerto) 2>/dev/null && return
   mkdir -p run
   dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll stubs/SqlServer/servidor.ini > run/servidor.log 2>&1 &
+  INICIADOS="$INICIADOS $!"
   for i in $(seq 100); do grep -q listo run/servidor.log && return; sleep 0.2; done
   cat run/servidor.log; exit 1
 }
@@ -32,12 +34,14 @@ servidor() {
 pantalla() {
   [ -n "$DISPLAY" ] && return
   Xvfb :99 -screen 0 1280x900x24 >/dev/null 2>&1 &
+  INICIADOS="$INICIADOS $!"
   export DISPLAY=:99; sleep 1
 }
 
 case "$1" in
   build) construir ;;
-  test) construir; servidor; pantalla
+  test) trap 'kill $INICIADOS 2>/dev/null || true' EXIT
+        construir; servidor; pantalla
         dotnet test tests/Tests.csproj -c Release --no-build "${@:2}" ;;
   costeo) servidor; pantalla; cd "$C1"; mono CosteoDePedimentos.exe ;;
   sdkcon) shift; servidor; pantalla; cd "$C2"; mono SDKCon.exe "$@" ;;

@@ -6,6 +6,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
+// Las pruebas comparten BDConection.ini y los cuadros de mensaje: una a la vez.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Pruebas
 {
     /// <summary>Lo que comparten las pruebas: la conexión al sustituto de SQL Server y los mensajes.</summary>
@@ -59,7 +62,12 @@ namespace Pruebas
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (f.GetType().Name != "MessageBoxForm") continue;
+                    if (f.GetType().Name != "MessageBoxForm")
+                    {
+                        // Otra ventana modal abierta por la acción: se anota su título y se cierra.
+                        if (f.Modal) { mensajes.Add("Ventana:" + f.Text); f.Close(); }
+                        continue;
+                    }
                     string texto = string.Join("|", Todos(f).OfType<Label>().Select(l => l.Text).Concat(new[] { TextoMensaje(f) }).Where(t => !string.IsNullOrEmpty(t)));
                     mensajes.Add(texto);
                     f.DialogResult = responder != null ? responder(texto) : DialogResult.OK;
@@ -71,6 +79,15 @@ namespace Pruebas
             finally { reloj.Stop(); reloj.Dispose(); }
             return mensajes;
         }
+
+        /// <summary>Un campo privado de una forma (sus controles).</summary>
+        public static T Campo<T>(object o, string nombre) =>
+            (T)o.GetType().GetField(nombre, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+
+        /// <summary>Llama al manejador de evento privado "metodo" de la forma, como un clic.</summary>
+        public static void Clic(object o, string metodo) =>
+            o.GetType().GetMethod(metodo, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance)
+             .Invoke(o, new object[] { o, EventArgs.Empty });
 
         static IEnumerable<Control> Todos(Control c) => c.Controls.Cast<Control>().SelectMany(h => new[] { h }.Concat(Todos(h)));
 
