@@ -42,7 +42,7 @@ case "$1" in
   build) construir ;;
   test) trap 'kill $INICIADOS 2>/dev/null || true' EXIT
         construir; servidor; pantalla
-        dotnet test tests/Tests.csproj -c Release --no-build "${@:2}" ;;
+        LD_LIBRARY_PATH=$C2 dotnet test tests/Tests.csproj -c Release --no-build "${@:2}" ;;
   costeo) servidor; pantalla; cd "$C1"; mono CosteoDePedimentos.exe ;;
   sdkcon) shift; servidor; pantalla; cd "$C2"; mono SDKCon.exe "$@" ;;
   *) sed -n 2,3p "$0"; exit 2 ;;
