@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Construye, prueba y arranca los dos programas con los sustitutos de stubs/ (ver README.md).
-#   ./run.sh build | test | costeo | sdkcon <id pedimento> <id documento> <archivo config> <yyyyMMdd>
+#   ./run.sh build | test | servidor | costeo | sdkcon <id pedimento> <id documento> <archivo config> <yyyyMMdd>
 set -e
 cd "$(dirname "$0")"
 RAIZ=$PWD
@@ -43,6 +43,7 @@ case "$1" in
   test) trap 'kill $INICIADOS 2>/dev/null || true' EXIT
         construir; servidor; pantalla
         LD_LIBRARY_PATH=$C2 dotnet test tests/Tests.csproj -c Release --no-build "${@:2}" ;;
+  servidor) servidor ;;
   costeo) servidor; pantalla; cd "$C1"; mono CosteoDePedimentos.exe ;;
   sdkcon) shift; servidor; pantalla; cd "$C2"; mono SDKCon.exe "$@" ;;
   *) sed -n 2,3p "$0"; exit 2 ;;

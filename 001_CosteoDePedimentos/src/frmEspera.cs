@@ -38,7 +38,8 @@ namespace CosteoDePedimentos
             if (InvokeRequired)
                 BeginInvoke(new MethodInvoker(CloseWaitForm));
             else
-                Close();
+                // Close() is ignored under Mono while another modal form (frmProductos) is active.
+                DialogResult = DialogResult.Cancel;
         }
 
         #region Diseño de la forma

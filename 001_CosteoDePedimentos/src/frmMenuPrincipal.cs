@@ -228,13 +228,13 @@ namespace CosteoDePedimentos
             string ordenDesc = "";
             clsFuncionesConexionSQL objFuncionesConexionSQL = new clsFuncionesConexionSQL();
             System.Data.SqlClient.SqlConnection conexionHayFactura = objFuncionesConexionSQL.doConexionSQL("");
-            clsFunciones objFunciones = new clsFunciones();
+            clsFuncionesSQL objFuncionesSQL = new clsFuncionesSQL();
 
-            tabla = "FACTURAS";
-            // The company id is fixed in the query text rather than taken from the logged-in user.
-            condicion = "WHERE FACTURAS.idEmpresa = 1";
+            tabla = "FacturaTemporal ft left join MovimientosDocumento md on ft.IdDocumento=md.idDocumento";
+            // The same invoices that frmPedimentos lists as available (IdPedimento < 0).
+            condicion = "IdPedimento < 0 and ft.IdDocumento != 0";
 
-            resultado = objFunciones.getSelectQueryId(tabla, condicion, ordenDesc, conexionHayFactura);
+            resultado = objFuncionesSQL.MSSQLgetSelectQueryInt(tabla, "ft.IdDocumento", condicion, conexionHayFactura);
 
             objFuncionesConexionSQL.doCerrarConexionSQL(conexionHayFactura);
 

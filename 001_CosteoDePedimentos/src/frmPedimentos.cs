@@ -92,6 +92,11 @@ namespace CosteoDePedimentos
         private clsFunciones objFunciones;
 
         /// <summary>
+        /// Variable para manejar las funciones de SQL en texto plano.
+        /// </summary>
+        private clsFuncionesSQL objFuncionesSQL = new clsFuncionesSQL();
+
+        /// <summary>
         /// Variable para manejar la fecha de la emisión del pedimento en SQL.
         /// </summary>
         private string FechaP = "";
@@ -514,11 +519,11 @@ namespace CosteoDePedimentos
 
             this.conexion = this.objFuncionesConexionSQL.doConexionSQL("");
             tabla = "FacturaTemporal ft left join MovimientosDocumento md on ft.IdDocumento=md.idDocumento left join Proveedor p on md.IdCliente=p.IdProveedor";
-            campo = "ft.IdDocumento, ft.Serie, ft.Folio, p.Nombre as Proveedor";
+            campo = "ft.IdDocumento as idDoc, ft.Serie as serie, ft.Folio as folio, p.Nombre as proveedor";
             // Invoices with a negative IdPedimento are treated as unassigned. Rows with document
             // id 0 are excluded.
-            condicion = " where IdPedimento < 0 and ft.IdDocumento != 0 order by 2 desc, 3 desc";
-            this.dtTemp = this.objFunciones.getSelectQueryBusquedaGrid(tabla, campo, condicion, this.conexion);
+            condicion = "IdPedimento < 0 and ft.IdDocumento != 0 order by 2 desc, 3 desc";
+            this.dtTemp = this.objFuncionesSQL.MSSQLgetSelectQueryDT(tabla, campo, condicion, this.conexion);
             this.objFuncionesConexionSQL.doCerrarConexionSQL(this.conexion);
 
             if ((this.dtTemp != null) && (this.dtTemp.Rows.Count > 0))
@@ -583,7 +588,7 @@ namespace CosteoDePedimentos
         public bool buscar()
         {
             bool encontre = false;
-            string tabla = "", campo = "", condicion = "", valorPedimento = this.toolTxtCampoBuscar.Text;
+            string tabla = "", campo = "", condicion = "1 = 1", valorPedimento = this.toolTxtCampoBuscar.Text;
 
             DataTable dt = new DataTable();
             this.conexion = this.objFuncionesConexionSQL.doConexionSQL("");
@@ -594,12 +599,12 @@ namespace CosteoDePedimentos
                 // When search text is given, only processed declarations whose number contains
                 // that text are listed. With an empty box there is no filter, and all declarations
                 // are listed newest first.
-                condicion = " where Procesado = 'True' and NPedimento like '%" + valorPedimento.Replace("'", "''") + "%'";
+                condicion = "Procesado = 'True' and NPedimento like '%" + valorPedimento.Replace("'", "''") + "%'";
             }
 
             condicion = condicion + " order by 3 desc";
 
-            dt = this.objFunciones.getSelectQueryBusquedaGrid(tabla, campo, condicion, this.conexion);
+            dt = this.objFuncionesSQL.MSSQLgetSelectQueryDT(tabla, campo, condicion, this.conexion);
             if (dt != null && dt.Rows.Count > 0)
             {
                 // Comprobar cuanto resultados hay
@@ -617,7 +622,7 @@ namespace CosteoDePedimentos
                     // the same culture.
                     campo = "NPedimento, FORMAT(FechaPedimento, '" + this.formFecPC + "') as FechaPedimento, DTA, PRV, IGI, IEPS, IVA, Shipper, Honorarios, Maniobras,TipoCambio,Observaciones,Procesado";
                     condicion = "idPedimento = " + this.idPedimento.ToString();
-                    DataTable dtInfoPedimento = this.objFunciones.getSelectQueryBusquedaGrid(tabla, campo, condicion, this.conexion);
+                    DataTable dtInfoPedimento = this.objFuncionesSQL.MSSQLgetSelectQueryDT(tabla, campo, condicion, this.conexion);
                     if (dtInfoPedimento != null && dtInfoPedimento.Rows.Count > 0)
                     {
                         this.obtenerParametrosPedimento(dtInfoPedimento);
@@ -659,10 +664,10 @@ namespace CosteoDePedimentos
             string tabla = "", campo = "", condicion = "";
 
             tabla = " PedimentoXOC AS pcc INNER JOIN FacturaTemporal AS ft ON ft.IdDocumento = pcc.idDocumento";
-            campo = "ft.IdDocumento, ft.Serie, ft.Folio, ft.Proveedor";
+            campo = "ft.IdDocumento as idDoc, ft.Serie as serie, ft.Folio as folio, ft.Proveedor as proveedor";
             condicion = "pcc.idPedimento = " + recibeResultadoBusqueda.ToString();
             this.conexion = this.objFuncionesConexionSQL.doConexionSQL("");
-            this.dtTemp = this.objFunciones.getSelectQueryFacturasAsignadas(tabla, campo, condicion, this.conexion);
+            this.dtTemp = this.objFuncionesSQL.MSSQLgetSelectQueryDT(tabla, campo, condicion, this.conexion);
             this.objFuncionesConexionSQL.doCerrarConexionSQL(this.conexion);
             if ((this.dtTemp != null) && (this.dtTemp.Rows.Count > 0))
             {
@@ -742,8 +747,8 @@ namespace CosteoDePedimentos
         {
             bool noValido = true;
 
-            // "  -   -  " is the text of the 00-000-00 mask when nothing has been typed.
-            if (this.mtxtNumeroPedimento.Text.Equals("  -   -  "))
+            // Nothing typed in the 00-000-00 mask; its empty text ends without blanks under Mono.
+            if (this.mtxtNumeroPedimento.MaskedTextProvider.AssignedEditPositionCount == 0)
             {
                 noValido = false;
             }
@@ -830,7 +835,7 @@ namespace CosteoDePedimentos
             tabla = "Pedimento";
             campo = "NPedimento='" + this.mtxtNumeroPedimento.Text.Replace("'", "''") + "', FechaPedimento='" + this.dtpFechaPedimento.Value.ToString(this.formatoFechaSQL) + "', DTA=" + double.Parse(this.txtDTA.Text).ToString() + ", PRV=" + double.Parse(this.txtPRV.Text).ToString() + ", IGI=" + double.Parse(this.txtIGI.Text).ToString() + ", IEPS=" + double.Parse(this.txtIEPS.Text).ToString() + ", IVA=" + double.Parse(this.txtIVA.Text).ToString() + ", Shipper=" + double.Parse(this.txtShipper.Text).ToString() + ", Honorarios =" + double.Parse(this.txtHonorarios.Text).ToString() + ",Maniobras=" + double.Parse(this.txtManiobras.Text).ToString() + ",TipoCambio=" + double.Parse(this.txtTipoCambio.Text).ToString() + ", Observaciones='" + this.txtObservaciones.Text.Replace("'", "''") + "'";
             condicion = "idPedimento = " + recibeResultadoBusqueda.ToString();
-            this.objFunciones.setUpdateQuery(tabla, campo, condicion, conexion);
+            this.objFuncionesSQL.MSSQLsetUpdateQuery(tabla, campo, condicion, conexion);
             tabla = "PedimentoXOC";
             // Editing replaces the invoice links wholesale: every existing link is deleted and the
             // current contents of the assigned grid are inserted again.
@@ -1579,9 +1584,9 @@ namespace CosteoDePedimentos
                     idDocumento = this.dgFacturasDisponibles.Rows[this.dgFacturasDisponibles.CurrentRow.Index].Cells[0].Value.ToString();
                     infoFiltro = this.dgFacturasDisponibles.Rows[this.dgFacturasDisponibles.CurrentRow.Index].Cells[1].Value.ToString() + " " + this.dgFacturasDisponibles.Rows[this.dgFacturasDisponibles.CurrentRow.Index].Cells[2].Value.ToString();
                     dt = new DataTable();
-                    dt = this.objFunciones.getSelectQueryBusquedaGrid("MovimientosDocumento md left join MovimientosDocumento mdd on md.IdMovimientoRel=mdd.idDocumento",
+                    dt = this.objFuncionesSQL.MSSQLgetSelectQueryDT("MovimientosDocumento md left join MovimientosDocumento mdd on md.IdMovimientoRel=mdd.idDocumento",
                                     "md.IdDocumento, md.value5,md.value first, md.Valor1 Cantidad, md.Valor2, md.value4, md.value2, mdd.Folio as FolioOC, md.Valor5 Cantidad1, md.Valor6 Cantidad2 ",
-                                    "  where md.IdDocumento ='" + idDocumento.Replace("'", "''") + "' and md.IdMovimientoRel >0 order by 2 desc",
+                                    "md.IdDocumento ='" + idDocumento.Replace("'", "''") + "' and md.IdMovimientoRel >0 order by 2 desc",
                                     this.conexion);
                     if (dt != null && dt.Rows.Count > 0)
                     {
@@ -1608,7 +1613,7 @@ namespace CosteoDePedimentos
                     if (this.boolProcesado)
                     {
                         infoFiltro = "Movimientos de valor aduana";
-                        dtDoc = this.objFunciones.getSelectQueryBusquedaGrid(
+                        dtDoc = this.objFuncionesSQL.MSSQLgetSelectQueryDT(
                             "MovimientoDCosto mdc left join movimientosDocumento md on mdc.idMovimiento = md.Value AND mdc.TipoMov = md.value2 inner join Productos P ON P.producto = md.Value1 inner join [Org] O ON O.Id = md.IdOrg " +
                             "left join MovimientosDocumento mdd on md.IdDocumento=mdd.IdDocumento inner join PedimentoXOC pc on md.IdDocumento=pc.idDocumento inner join Pedimento pp on pc.idPedimento = pp.idPedimento left join Unidades u on p.cvedms = u.Unidad left join Unidades uu on u.Unidad = uu.Unidad " +
                             "left join NumeroParte np on np.IdProducto=p.idProducto " +
@@ -1620,7 +1625,7 @@ namespace CosteoDePedimentos
                     else
                     {
                         infoFiltro = "Movimientos de Estimado";
-                        dtDoc = this.objFunciones.getSelectQueryBusquedaGrid(
+                        dtDoc = this.objFuncionesSQL.MSSQLgetSelectQueryDT(
                                               "MovimientoDCosto mdc left join movimientosDocumento md on mdc.idMovimiento = md.Value AND mdc.TipoMov = md.value2 inner join Productos P " +
                                               "ON P.producto = md.Value1 inner join [Org] O ON O.Id = md.IdOrg left join MovimientosDocumento mdd on md.IdDocumento=mdd.IdDocumento " +
                                               "inner join PedimentoXOC pc on md.IdDocumento=pc.idDocumento left join Unidades u on p.cvedms = u.Unidad left join Unidades uu on u.Unidad = uu.Unidad ",
@@ -1721,7 +1726,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void mtxtNumeroPedimento_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (!this.mtxtNumeroPedimento.Text.Equals("  -   -  "))
+            if (this.mtxtNumeroPedimento.MaskedTextProvider.AssignedEditPositionCount != 0)
             {
                 bool notOk = false;
                 // The mask gives three dash-separated blocks, and each must parse as an integer
@@ -1781,7 +1786,7 @@ namespace CosteoDePedimentos
             int Busqueda = 0;
 
             SqlConnection conExP = this.objFuncionesConexionSQL.doConexionSQL("");
-            Busqueda = this.objFunciones.getSelectQueryId("Pedimento", "idPedimento", "NPedimento='" + this.mtxtNumeroPedimento.Text.Replace("'", "''") + "'", conExP);
+            Busqueda = this.objFuncionesSQL.MSSQLgetSelectQueryInt("Pedimento", "idPedimento", "NPedimento='" + this.mtxtNumeroPedimento.Text.Replace("'", "''") + "'", conExP);
             if (Busqueda > 0)
             {
                 this.objFuncionesConexionSQL.doCerrarConexionSQL(conExP);
@@ -1805,7 +1810,7 @@ namespace CosteoDePedimentos
             string ciudadAduana = "";
             SqlConnection conAduana = this.objFuncionesConexionSQL.doConexionSQL("");
 
-            ciudadAduana = this.objFunciones.getSelectQueryString("Aduanas", "Ciudad", "cveAduana = " + nomAduana, conAduana);
+            ciudadAduana = this.objFuncionesSQL.MSSQLgetSelectQueryString("Aduanas", "Ciudad", "cveAduana = " + nomAduana, conAduana);
             this.objFuncionesConexionSQL.doCerrarConexionSQL(conAduana);
             if (ciudadAduana.Equals(""))
             {
@@ -1887,7 +1892,7 @@ namespace CosteoDePedimentos
             }
 
             // Revisar si se creo la compra
-            string extraer = this.objFunciones.getSelectQueryString("Pedimento", "procesado", "idPedimento=" + this.idPedimento.ToString(), conCC);
+            string extraer = this.objFuncionesSQL.MSSQLgetSelectQueryString("Pedimento", "procesado", "idPedimento=" + this.idPedimento.ToString(), conCC);
             // The outcome is judged only by the Procesado flag read back after the external
             // program ends, not by its exit code. The program is expected to set that flag itself
             // when the costing succeeds.
@@ -1911,11 +1916,11 @@ namespace CosteoDePedimentos
             int Busqueda = 0;
 
             // Actualizar pedimento
-            this.objFunciones.setUpdateQuery("Pedimento", "Procesado=1", "idPedimento=" + this.idPedimento.ToString(), conAOCYP);
+            this.objFuncionesSQL.MSSQLsetUpdateQuery("Pedimento", "Procesado=1", "idPedimento=" + this.idPedimento.ToString(), conAOCYP);
 
             // Recorrer las Ordenes de compras y actualizar las tablas facturaTemporal y pedimentoDocumentoDetalle
-            this.objFunciones.setUpdateQuery("MovimientosDocumento", "IdPedimento=0", "idDocumento in (" + idOCs + ")", conAOCYP);
-            DataTable dtInfoProd = this.objFunciones.getSelectQueryBusquedaGrid(
+            this.objFuncionesSQL.MSSQLsetUpdateQuery("MovimientosDocumento", "IdPedimento=0", "idDocumento in (" + idOCs + ")", conAOCYP);
+            DataTable dtInfoProd = this.objFuncionesSQL.MSSQLgetSelectQueryDT(
                                    "MovimientoDCosto mdc left join movimientosDocumento md on mdc.idMovimiento = md.Value AND mdc.TipoMov = md.value2 inner join Productos P " +
                                    "ON P.producto = md.Value1 inner join [Org] O ON O.Id = md.IdOrg left join MovimientosDocumento mdd ON md.IdDocumento=mdd.IdDocumento " +
                                    "inner join PedimentoXOC pc ON md.IdDocumento=pc.idDocumento left join Unidades u ON p.cvedms = u.Unidad left join Unidades uu ON u.Unidad = uu.Unidad ",
@@ -1951,19 +1956,19 @@ namespace CosteoDePedimentos
             SqlConnection conrePed = this.objFuncionesConexionSQL.doConexionSQL("");
             // Reactivation first copies the saved detail values back into the movements. The
             // detail rows are deleted only at the end because they are the source of that restore.
-            dtPedimento = this.objFunciones.getSelectQueryBusquedaGrid("PedimentoDocumendoDetalle", "IdDocumento,Valor1,Valor2", "idPedimento=" + this.idPedimento.ToString() + " order by IdPedimentoDocumentoDetalle", conrePed);
+            dtPedimento = this.objFuncionesSQL.MSSQLgetSelectQueryDT("PedimentoDocumendoDetalle", "IdDocumento,Valor1,Valor2", "idPedimento=" + this.idPedimento.ToString() + " order by IdPedimentoDocumentoDetalle", conrePed);
             if (dtPedimento != null && dtPedimento.Rows.Count > 0)
             {
                 foreach (DataRow drr in dtPedimento.Rows)
                 {
-                    this.objFunciones.setUpdateQuery("MovimientosDocumento", "Costo=" + drr[1].ToString() + ",Valor3='" + drr[2].ToString().Replace("'", "''") + "'", "idDocumentoDetalle=" + drr[0].ToString(), conrePed);
+                    this.objFuncionesSQL.MSSQLsetUpdateQuery("MovimientosDocumento", "Costo=" + drr[1].ToString() + ",Valor3='" + drr[2].ToString().Replace("'", "''") + "'", "idDocumentoDetalle=" + drr[0].ToString(), conrePed);
                 }
             }
 
             // This clears the link on the movements and resets Procesado to 0, which lets the
             // declaration be edited and bought again.
-            this.objFunciones.setUpdateQuery("MovimientosDocumento", "IdPedimento=0", "idPedimento in (" + this.idPedimento.ToString() + ")", conrePed);
-            this.objFunciones.setUpdateQuery("Pedimento", "Procesado=0", "idPedimento = " + this.idPedimento.ToString(), conrePed);
+            this.objFuncionesSQL.MSSQLsetUpdateQuery("MovimientosDocumento", "IdPedimento=0", "idPedimento in (" + this.idPedimento.ToString() + ")", conrePed);
+            this.objFuncionesSQL.MSSQLsetUpdateQuery("Pedimento", "Procesado=0", "idPedimento = " + this.idPedimento.ToString(), conrePed);
             this.objFunciones.setDeleteQuery("PedimentoDocumendoDetalle", "idPedimento=" + this.idPedimento.ToString() + "", conrePed);
             this.objFuncionesConexionSQL.doCerrarConexionSQL(conrePed);
         }
@@ -2346,6 +2351,7 @@ namespace CosteoDePedimentos
             this.toolTxtCampoBuscar.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.toolTxtCampoBuscar.Name = "toolTxtCampoBuscar";
             this.toolTxtCampoBuscar.Size = new System.Drawing.Size(100, 25);
+            this.toolTxtCampoBuscar.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
             this.toolTxtCampoBuscar.ToolTipText = "Número de pedimento a buscar";
             this.toolTxtCampoBuscar.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.toolTxtCampoBuscar_KeyPress);
 

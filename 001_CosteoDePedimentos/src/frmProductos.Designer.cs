@@ -86,6 +86,7 @@ namespace CosteoDePedimentos
             this.toolTxtCampoBuscar.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.toolTxtCampoBuscar.Name = "toolTxtCampoBuscar";
             this.toolTxtCampoBuscar.Size = new System.Drawing.Size(100, 25);
+            this.toolTxtCampoBuscar.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
             this.toolTxtCampoBuscar.ToolTipText = "Producto";
             this.toolTxtCampoBuscar.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.toolTxtCampoBuscar_KeyPress);
             // 

@@ -13,6 +13,7 @@ namespace CosteoDePedimentos
         SqlConnection conexion;
 
         clsFunciones objFunciones = new clsFunciones();
+        clsFuncionesSQL objFuncionesSQL = new clsFuncionesSQL();
 
         clsWaitFormFunc waitForm = new clsWaitFormFunc();
 
@@ -109,7 +110,7 @@ namespace CosteoDePedimentos
 
             ventanaEspera(true);
 
-            tablaResultados = objFunciones.getSelectQueryBusquedaGrid(columnas, tabla, condiciones, conexion);
+            tablaResultados = objFuncionesSQL.MSSQLgetSelectQueryDT(tabla, columnas, condiciones, conexion);
 
             if (tablaResultados != null && tablaResultados.Rows.Count > 0)
             {
@@ -133,7 +134,7 @@ namespace CosteoDePedimentos
                     tabla = "Productos";
                     condiciones = "IdBaja = 0 AND IdProducto = " + idProducto.ToString();
 
-                    tablaResultados = objFunciones.getSelectQueryBusquedaGrid(columnas, tabla, condiciones, conexion);
+                    tablaResultados = objFuncionesSQL.MSSQLgetSelectQueryDT(tabla, columnas, condiciones, conexion);
 
                     objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
 
@@ -394,7 +395,7 @@ namespace CosteoDePedimentos
                                     + IEPS.ToString() + ", "
                                     + DTA.ToString() + ", "
                                     + IGI.ToString();
-                    objFunciones.setInsertQuery("Productos", columnasWrite, valoresWrite, conexion);
+                    objFuncionesSQL.MSSQLsetInsertQuery("Productos", columnasWrite, valoresWrite, conexion);
                     // Once the row exists, later saves in the same session go through the update
                     // branch.
                     insertar = false;
@@ -410,7 +411,7 @@ namespace CosteoDePedimentos
                     // The update is keyed only on IdProducto, without the IdBaja filter the search
                     // used.
                     condiciones = "IdProducto = " + idProducto.ToString();
-                    objFunciones.setUpdateQuery("Productos", columnasWrite, condiciones, conexion);
+                    objFuncionesSQL.MSSQLsetUpdateQuery("Productos", columnasWrite, condiciones, conexion);
                 }
                 objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
                 return true;
