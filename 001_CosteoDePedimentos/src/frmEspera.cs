@@ -38,8 +38,7 @@ namespace CosteoDePedimentos
             if (InvokeRequired)
                 BeginInvoke(new MethodInvoker(CloseWaitForm));
             else
-                // Close() is ignored under Mono while another modal form (frmProductos) is active.
-                DialogResult = DialogResult.Cancel;
+                Close();
         }
 
         #region Diseño de la forma
