@@ -189,8 +189,7 @@ namespace CosteoDePedimentos
             this.toolBtnNuevo.ToolTipText = "Nueva factura";
             this.toolBtnBuscar.ToolTipText = "Buscar factura por serie o folio";
             this.toolTxtCampoBuscar.BorderStyle = BorderStyle.FixedSingle;
-            this.toolTxtCampoBuscar.AutoSize = false;
-            this.toolTxtCampoBuscar.Width = 100;
+            this.toolTxtCampoBuscar.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
             this.toolTxtCampoBuscar.ToolTipText = "Serie o folio";
             this.toolTxtCampoBuscar.KeyPress += this.toolTxtCampoBuscar_KeyPress;
             this.toolBtnCancelar.Alignment = ToolStripItemAlignment.Right;
@@ -223,10 +222,10 @@ namespace CosteoDePedimentos
             this.dgResultados.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgResultados.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dgResultados.Location = new System.Drawing.Point(15, 165);
-            this.dgResultados.Size = new System.Drawing.Size(410, 150);
+            this.dgResultados.Size = new System.Drawing.Size(490, 150);
             this.dgResultados.CellClick += this.dgResultados_CellClick;
 
-            this.ClientSize = new System.Drawing.Size(440, 330);
+            this.ClientSize = new System.Drawing.Size(520, 330);
             this.Controls.Add(this.dgResultados);
             this.Controls.Add(this.toolSubMenuFacturas);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
