@@ -57,21 +57,26 @@ namespace Pruebas
         public static List<string> ConMensajes(Action accion, Func<string, DialogResult> responder = null)
         {
             var mensajes = new List<string>();
+            var antes = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var reloj = new Timer { Interval = 100 };
             reloj.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Except(antes).ToList())
                 {
+                    antes.Add(f);
                     if (f.GetType().Name != "MessageBoxForm")
                     {
-                        // Otra ventana modal abierta por la acción: se anota su título y se cierra.
-                        if (f.Modal) { mensajes.Add("Ventana:" + f.Text); f.Close(); }
+                        // Otra ventana modal abierta por la acción en este hilo: se anota su título y se cierra.
+                        if (f.Modal && !f.InvokeRequired) { mensajes.Add("Ventana:" + f.Text); f.Close(); }
+                        else antes.Remove(f);
                         continue;
                     }
                     string texto = string.Join("|", Todos(f).OfType<Label>().Select(l => l.Text).Concat(new[] { TextoMensaje(f) }).Where(t => !string.IsNullOrEmpty(t)));
                     mensajes.Add(texto);
-                    f.DialogResult = responder != null ? responder(texto) : DialogResult.OK;
-                    f.Close();
+                    DialogResult respuesta = responder != null ? responder(texto) : DialogResult.OK;
+                    // Un mensaje del hilo de trabajo de un programa se cierra en su propio hilo.
+                    Action cerrar = () => { f.DialogResult = respuesta; f.Close(); };
+                    if (f.InvokeRequired) f.BeginInvoke(cerrar); else cerrar();
                 }
             };
             reloj.Start();

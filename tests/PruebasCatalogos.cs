@@ -31,7 +31,7 @@ namespace Pruebas
 
         static int NuevaFactura(string serie)
         {
-            int id = Siguiente("IdDocumento", "FacturaTemporal");
+            int id = Math.Max(Siguiente("IdDocumento", "FacturaTemporal"), Siguiente("IdDocumento", "MovimientosDocumento"));
             Ayudante.Sql(Bd, "INSERT INTO FacturaTemporal (IdDocumento, Serie, Folio, Proveedor, Fecha) VALUES (@p0, @p1, @p0, 'Textiles Pacífico Import', GETDATE())", id, serie);
             Ayudante.Sql(Bd, "INSERT INTO MovimientosDocumento (IdDocumento, IdCliente, IdPedimento, IdMovimientoRel) VALUES (@p0, 2, -1, 0)", id);
             return id;
@@ -114,7 +114,7 @@ namespace Pruebas
         {
             string serie = Serie();
             int idDoc = NuevaFactura(serie);
-            Ayudante.Sql(Bd, "INSERT INTO MovimientosDocumento (IdDocumento, IdMovimientoRel, Value, Value5, Valor1) VALUES (@p0, 7, 501, 'TUB-001', 10)", idDoc);
+            Ayudante.Sql(Bd, "INSERT INTO MovimientosDocumento (IdDocumento, IdMovimientoRel, Value, Value5, Valor1) VALUES (@p0, @p0 + 1000000, 501, 'TUB-001', 10)", idDoc);
             var p = Mostrar(new frmPedimentos(0, "yyyyMMdd"));
             Ayudante.Clic(p, "toolBtnAgregar_Click");
             var disponibles = Ayudante.Campo<DataGridView>(p, "dgFacturasDisponibles");
