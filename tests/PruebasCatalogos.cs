@@ -152,7 +152,9 @@ namespace Pruebas
             string nombre = "Válvula de prueba " + id;
             Ayudante.Sql(Bd, "INSERT INTO Productos (IdProducto, Codigo, NomProducto, producto, IdBaja) VALUES (@p0, @p1, @p2, @p1, 0)", id, "VAL-" + id, nombre);
             var f = Mostrar(new frmProductos());
-            Action buscar = () => { Ayudante.Campo<ToolStripTextBox>(f, "toolTxtCampoBuscar").Text = "válvula DE PRUEBA " + id; Contestar(() => Ayudante.Clic(f, "toolBtnBuscar_Click"), id); };
+            Action buscar = () => { Ayudante.Campo<ToolStripTextBox>(f, "toolTxtCampoBuscar").Text = "válvula DE PRUEBA " + id; Contestar(() => Ayudante.Clic(f, "toolBtnBuscar_Click"), id);
+                // La ventana de espera de la búsqueda ya no queda abierta.
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), v => v is frmEspera && v.Visible); };
             buscar();
             Assert.Equal("VAL-" + id, Ayudante.Campo<TextBox>(f, "txtCodigo").Text);
             Assert.Equal(nombre, Ayudante.Campo<TextBox>(f, "txtProducto").Text);

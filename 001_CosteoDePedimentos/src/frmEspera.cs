@@ -33,12 +33,16 @@ namespace CosteoDePedimentos
             }
         }
 
+        /// <summary>
+        /// Termina la ventana poniendo su DialogResult: Close() no la cierra mientras otra ventana
+        /// modal del hilo que la llamó la tiene deshabilitada.
+        /// </summary>
         public void CloseWaitForm()
         {
             if (InvokeRequired)
                 BeginInvoke(new MethodInvoker(CloseWaitForm));
             else
-                Close();
+                DialogResult = DialogResult.Cancel;
         }
 
         #region Diseño de la forma
