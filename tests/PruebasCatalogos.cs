@@ -143,6 +143,14 @@ namespace Pruebas
             Assert.Equal(new[] { "El pedimento fué procesado satisfactoriamente." }, Contestar(() => Ayudante.Clic(p, "tsbCompra_Click")));
             Assert.Equal(true, Ayudante.Sql(Bd, "SELECT Procesado FROM Pedimento WHERE idPedimento = @p0", idPed));
             Assert.Equal(0, Ayudante.Sql(Bd, "SELECT IdPedimento FROM MovimientosDocumento WHERE IdDocumento = @p0 AND IdMovimientoRel = 0", idDoc));
+
+            // Reactivar devuelve a cada movimiento el costo y la unidad guardados en el detalle; luego se detiene en setDeleteQuery (texto oculto).
+            int idDet = Convert.ToInt32(Ayudante.Sql(Bd, "SELECT idDocumentoDetalle FROM MovimientosDocumento WHERE IdDocumento = @p0 AND Value = 501", idDoc));
+            Ayudante.Sql(Bd, "INSERT INTO PedimentoDocumendoDetalle (IdPedimentoDocumentoDetalle, IdPedimento, IdDocumento, IdDocumentoDetalle, Valor1, Valor, Valor3) VALUES (@p0, @p0, @p1, @p2, 3.5, 80, 'KG')", idPed, idDoc, idDet);
+            Contestar(() => Ayudante.Clic(p, "toolBtnBuscar_Click"), idPed);
+            Assert.ThrowsAny<Exception>(() => Contestar(() => Ayudante.Clic(p, "toolBtnReactivar_Click")));
+            Assert.Equal(80.0, Ayudante.Sql(Bd, "SELECT Costo FROM MovimientosDocumento WHERE idDocumentoDetalle = @p0", idDet));
+            Assert.Equal("KG", Ayudante.Sql(Bd, "SELECT Valor3 FROM MovimientosDocumento WHERE idDocumentoDetalle = @p0", idDet));
         }
 
         [Fact]
@@ -171,6 +179,23 @@ namespace Pruebas
             Assert.Equal("12", Ayudante.Campo<TextBox>(f, "txtPieXCaj").Text);
             Assert.True(Ayudante.Campo<CheckBox>(f, "chkKor").Checked);
             Assert.Equal("KOR", Ayudante.Sql(Bd, "SELECT Origen FROM Productos WHERE IdProducto = @p0", id));
+
+            // Un "." en Peso no se guarda; cerrar la lista sin elegir deja Editar apagado.
+            Ayudante.Clic(f, "toolBtnEditar_Click");
+            Ayudante.Campo<TextBox>(f, "txtPeso").Text = ".";
+            Assert.Equal(new[] { "El producto " + nombre + " NO se guardo." }, Contestar(() => Ayudante.Clic(f, "toolBtnAceptar_Click")));
+            Ayudante.ConMensajes(() => Ayudante.Clic(f, "toolBtnBuscar_Click"));
+            Assert.False(Ayudante.Campo<ToolStripButton>(f, "toolBtnEditar").Enabled);
+        }
+
+        [Fact]
+        public void VentanaDeEsperaSeCierraAunqueSeCierreAlAbrirla()
+        {
+            var espera = new clsWaitFormFunc();
+            espera.Show();
+            espera.Close();
+            System.Threading.Thread.Sleep(1500);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), v => v is frmEspera && v.Visible);
         }
 
         [Theory]
@@ -196,6 +221,7 @@ namespace Pruebas
         [Theory]
         [InlineData("txtDTA", "12.5", "12.5000")]
         [InlineData("txtDTA", "", "0")]
+        [InlineData("txtDTA", ".", "0")]
         [InlineData("txtTipoCambio", "17.5", "17.500000")]
         [InlineData("txtTipoCambio", "0", "1")]
         public void CajasNumericasDePedimentoSeNormalizanAlSalir(string caja, string texto, string queda)

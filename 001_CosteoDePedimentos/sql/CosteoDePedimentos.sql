@@ -177,7 +177,6 @@ CREATE TABLE tblUsuario (
     idUsuario int NOT NULL PRIMARY KEY,
     nUsuario nvarchar(100) NULL,
     nombre nvarchar(100) NULL,
-    userName nvarchar(50) NULL,
     pwd nvarchar(50) NULL,
     idPermisos int NULL
 )
@@ -186,7 +185,6 @@ GO
 CREATE TABLE tblPermisos (
     idPermisos int NOT NULL PRIMARY KEY,
     idUsuario int NULL,
-    page nvarchar(50) NULL,
     permisos nvarchar(100) NULL
 )
 GO

@@ -120,7 +120,7 @@ namespace CosteoDePedimentos
                 lectorSQL.Close();
             }
             catch(Exception e) {
-                System.Diagnostics.Debug.WriteLine(e);
+                MessageBox.Show(e.ToString());
             }
             
         }
@@ -144,9 +144,11 @@ namespace CosteoDePedimentos
                 consulta.setActualziarGrid(dt, recibeTabla);
                 consulta.ShowDialog();
                 idObtenido = consulta.getIdBusqueda();
+                consulta.Dispose();
             }
             else
             {
+                lectorSQL.Close();
                 System.Windows.Forms.MessageBox.Show(miderelSeis.ClaseDos('z'), miderelNueve.ClaseCero('t'),
                    MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
@@ -170,6 +172,7 @@ namespace CosteoDePedimentos
             }
             else
             {
+                lectorSQL.Close();
                 dt = null;
             }
             return dt;
@@ -485,11 +488,11 @@ namespace CosteoDePedimentos
             formatoFecha = getSelectQueryString(miderelEntrada.nombreCampoParametros, miderelEntrada.formatoFecha, miderelEntrada.cuentaUsuario, recibeConexion);
             if (formatoFecha == miderelEntrada.dd_MM_yyyy)
             {
-                formatoFecha = miderelEntrada.datetime101;                
+                formatoFecha = miderelEntrada.datetime103;                
             }
             else if(formatoFecha == miderelEntrada.mm_dd_yyyy)
             {
-                formatoFecha = miderelEntrada.datetime103;
+                formatoFecha = miderelEntrada.datetime101;
             }
             else if(formatoFecha == miderelEntrada.yyyy_MM_dd)
             {

@@ -18,8 +18,7 @@ namespace CosteoDePedimentos
 
 
         /// <summary>
-        /// The wait form is assigned on the new thread, so calling Close at once may find it still
-        /// null and do nothing.
+        /// The wait form is assigned on the new thread; Close waits for it while that thread runs.
         /// </summary>
         public void Show(bool conMens = false, string mensaje = "")//Ventana de Espera sola
         {
@@ -39,6 +38,8 @@ namespace CosteoDePedimentos
 
         public void Close()
         {
+            while (wait == null && loadThread != null && loadThread.IsAlive)
+                Thread.Sleep(10);
             if (wait != null)
             {
                 // The form belongs to the other thread, so it must be closed through BeginInvoke

@@ -673,6 +673,10 @@ namespace CosteoDePedimentos
             // statusBar
             // 
             this.statusBar.Items.AddRange(new ToolStripItem[] {
+            this.toolStatusLUsuario,
+            this.toolStatusNombreUsuario,
+            this.toolStatusDelimitador,
+            this.toolStatusFormaActual,
             this.barraProgresoSincronizacion});
             this.statusBar.Location = new System.Drawing.Point(0, 495);
             this.statusBar.Name = "statusBar";

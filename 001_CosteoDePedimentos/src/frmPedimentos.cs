@@ -988,14 +988,14 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtDTA_Leave(object sender, EventArgs e)
         {
-            if (this.txtDTA.Text.Equals(""))
+            if (this.txtDTA.Text.Trim('.').Equals(""))
             {
                 this.txtDTA.Text = "0";
             }
             else
             {
                 // Values are normalized to four decimals, so "12.5" becomes "12.5000". An empty
-                // field becomes "0" so later double.Parse calls do not fail.
+                // field or a lone "." becomes "0" so later double.Parse calls do not fail.
                 this.txtDTA.Text = double.Parse(this.txtDTA.Text).ToString("F4");
             }
         }
@@ -1042,7 +1042,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtPRV_Leave(object sender, EventArgs e)
         {
-            if (this.txtPRV.Text.Equals(""))
+            if (this.txtPRV.Text.Trim('.').Equals(""))
             {
                 this.txtPRV.Text = "0";
             }
@@ -1094,7 +1094,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtIGI_Leave(object sender, EventArgs e)
         {
-            if (this.txtIGI.Text.Equals(""))
+            if (this.txtIGI.Text.Trim('.').Equals(""))
             {
                 this.txtIGI.Text = "0";
             }
@@ -1146,7 +1146,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtIEPS_Leave(object sender, EventArgs e)
         {
-            if (this.txtIEPS.Text.Equals(""))
+            if (this.txtIEPS.Text.Trim('.').Equals(""))
             {
                 this.txtIEPS.Text = "0";
             }
@@ -1198,7 +1198,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtIVA_Leave(object sender, EventArgs e)
         {
-            if (this.txtIVA.Text.Equals(""))
+            if (this.txtIVA.Text.Trim('.').Equals(""))
             {
                 this.txtIVA.Text = "0";
             }
@@ -1250,7 +1250,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtShipper_Leave(object sender, EventArgs e)
         {
-            if (this.txtShipper.Text.Equals(""))
+            if (this.txtShipper.Text.Trim('.').Equals(""))
             {
                 this.txtShipper.Text = "0";
             }
@@ -1302,7 +1302,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtHonorarios_Leave(object sender, EventArgs e)
         {
-            if (this.txtHonorarios.Text.Equals(""))
+            if (this.txtHonorarios.Text.Trim('.').Equals(""))
             {
                 this.txtHonorarios.Text = "0";
             }
@@ -1354,7 +1354,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtManiobras_Leave(object sender, EventArgs e)
         {
-            if (this.txtManiobras.Text.Equals(""))
+            if (this.txtManiobras.Text.Trim('.').Equals(""))
             {
                 this.txtManiobras.Text = "0";
             }
@@ -1399,9 +1399,9 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtTipoCambio_Leave(object sender, EventArgs e)
         {
-            // An empty or zero exchange rate is reset to 1. Other values are shown with six
+            // An empty, lone "." or zero exchange rate is reset to 1. Other values are shown with six
             // decimals, so 17.5 becomes "17.500000".
-            if (this.txtTipoCambio.Text.Equals("") || double.Parse(this.txtTipoCambio.Text) == 0)
+            if (this.txtTipoCambio.Text.Trim('.').Equals("") || double.Parse(this.txtTipoCambio.Text) == 0)
             {
                 this.txtTipoCambio.Text = "1";
             }
@@ -1885,6 +1885,7 @@ namespace CosteoDePedimentos
                 // This blocks the UI thread until the costing program exits, so the form stays
                 // unresponsive while it runs.
                 testP.WaitForExit();
+                testP.Dispose();
             }
             else
             {
@@ -1956,7 +1957,7 @@ namespace CosteoDePedimentos
             SqlConnection conrePed = this.objFuncionesConexionSQL.doConexionSQL("");
             // Reactivation first copies the saved detail values back into the movements. The
             // detail rows are deleted only at the end because they are the source of that restore.
-            dtPedimento = this.objFuncionesSQL.MSSQLgetSelectQueryDT("PedimentoDocumendoDetalle", "IdDocumento,Valor1,Valor2", "idPedimento=" + this.idPedimento.ToString() + " order by IdPedimentoDocumentoDetalle", conrePed);
+            dtPedimento = this.objFuncionesSQL.MSSQLgetSelectQueryDT("PedimentoDocumendoDetalle", "IdDocumentoDetalle,Valor,Valor3", "idPedimento=" + this.idPedimento.ToString() + " order by IdPedimentoDocumentoDetalle", conrePed);
             if (dtPedimento != null && dtPedimento.Rows.Count > 0)
             {
                 foreach (DataRow drr in dtPedimento.Rows)

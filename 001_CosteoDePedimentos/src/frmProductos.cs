@@ -205,11 +205,12 @@ namespace CosteoDePedimentos
                         insertar = true;
                     }
                 }
-                toolBtnEditar.Enabled = true;
+                toolBtnEditar.Enabled = idProducto != 0;
                 opcionUsuario = "BusquedaEncabezadoActiva";
                 this.Text = "Costeo de pedimentos - " + toolBtnBuscar.ToolTipText;
             }
             else ventanaEspera(false);
+            objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
         }
 
         /// <summary>
@@ -319,8 +320,8 @@ namespace CosteoDePedimentos
         }
 
         /// <summary>
-        /// Writes the on-screen values to Productos and returns true unless the insert or update
-        /// throws. An empty field is saved as 0. The tax boxes hold percentages and are stored as
+        /// Writes the on-screen values to Productos and returns true unless a box cannot be read as a
+        /// number or the insert or update throws. An empty field is saved as 0. The tax boxes hold percentages and are stored as
         /// fractions.
         /// </summary>
         private bool doUpdateProducto()
@@ -344,44 +345,43 @@ namespace CosteoDePedimentos
             origen = doObtenerOrigen();
 
             // A non-empty box can still hold a lone "." or digits only after a dot. float.Parse on
-            // such text runs before the try block, so its exception is not turned into a false
-            // result.
-            if (temp != "")
-            {
-                peso = float.Parse(temp);
-            }
-            //PieXCaj
-            if (!txtPieXCaj.Text.Equals(""))
-            {
-                pieXCaj = float.Parse(txtPieXCaj.Text);
-            }
-            //IVA
-            if (!txtIVA.Text.Equals(""))
-            {
-                // The reverse of the load step: a typed 16 is stored as 0.16 and 5.5 as 0.055. The
-                // same applies to IEPS, DTA and IGI.
-                IVA = (float.Parse(txtIVA.Text)) / 100;
-            }
-            //IEPS
-            if (!txtIEPS.Text.Equals(""))
-            {
-                IEPS = (float.Parse(txtIEPS.Text)) / 100;
-            }
-            //DTA
-            if (!txtDTA.Text.Equals(""))
-            {
-                DTA = (float.Parse(txtDTA.Text)) / 100;
-            }
-            //IGI
-            if (!txtIGI.Text.Equals(""))
-            {
-                IGI = (float.Parse(txtIGI.Text)) / 100;
-            }
-
-            conexion = objFuncionesConexionSQL.doConexionSQL("");
-
+            // such text runs inside the try block, so its exception is turned into a false result.
             try
             {
+                if (temp != "")
+                {
+                    peso = float.Parse(temp);
+                }
+                //PieXCaj
+                if (!txtPieXCaj.Text.Equals(""))
+                {
+                    pieXCaj = float.Parse(txtPieXCaj.Text);
+                }
+                //IVA
+                if (!txtIVA.Text.Equals(""))
+                {
+                    // The reverse of the load step: a typed 16 is stored as 0.16 and 5.5 as 0.055. The
+                    // same applies to IEPS, DTA and IGI.
+                    IVA = (float.Parse(txtIVA.Text)) / 100;
+                }
+                //IEPS
+                if (!txtIEPS.Text.Equals(""))
+                {
+                    IEPS = (float.Parse(txtIEPS.Text)) / 100;
+                }
+                //DTA
+                if (!txtDTA.Text.Equals(""))
+                {
+                    DTA = (float.Parse(txtDTA.Text)) / 100;
+                }
+                //IGI
+                if (!txtIGI.Text.Equals(""))
+                {
+                    IGI = (float.Parse(txtIGI.Text)) / 100;
+                }
+
+                conexion = objFuncionesConexionSQL.doConexionSQL("");
+
                 // insertar was set by the last search. True means the product had no row matching
                 // IdBaja = 0, so a new row is written under the same IdProducto.
                 if (insertar)

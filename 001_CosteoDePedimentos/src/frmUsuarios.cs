@@ -215,14 +215,14 @@ namespace CosteoDePedimentos
 
                 //Ingreso de datos a la tabla tblPermisos
                 tabla = "tblPermisos";
-                campos = "page,permisos";
+                campos = "idPermisos,idUsuario,permisos";
                 valores = nuevoIdPermisos.ToString()+ "|" + nuevoIdUsuario.ToString()+ "|" + permisos;
 
                 objFunciones.setInsertQuery(tabla, campos, valores, conexion);
 
                 //Ingreso de datos a la tabla tblUsuario
                 tabla = "tblUsuario";
-                campos = "idUsuario,nUsuario,nombre,userName,pwd,idPermisos";
+                campos = "idUsuario,nUsuario,nombre,pwd,idPermisos";
                 valores = nuevoIdUsuario.ToString()+"|"+txtNombreUsuario.Text.Replace("'", "''") + "|"+txtUsuario.Text.Replace("'", "''") + "|"+txtPassword.Text.Replace("'", "''")+"|"+nuevoIdPermisos.ToString();
 
                 objFunciones.setInsertQuery(tabla, campos, valores, conexion);
@@ -320,7 +320,7 @@ namespace CosteoDePedimentos
                 objFunciones.setUpdateQuery(tabla, campos, valores, conexion);
 
                 tabla = "tblPermisos";
-                campos = "permisos='" + permisos;
+                campos = "permisos='" + permisos + "'";
                 valores = "idUsuario=" + recibeIdUsuario.ToString();
                 objFunciones.setUpdateQuery(tabla, campos, valores, conexion);
 
