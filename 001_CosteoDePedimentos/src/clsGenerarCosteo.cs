@@ -116,9 +116,9 @@ namespace CosteoDePedimentos
         }
 
         /// <summary>
-        /// Each later step writes only its own columns, so clearing first stops amounts left from
-        /// an earlier run from surviving in rows the filters skip. Running it twice gives the same
-        /// result.
+        /// Clears first only the per-box fees, the box amount and the total cost. DTA, PRV, IGI,
+        /// IEPS and IVA are kept: each later step picks its rows by a nonzero value there, and IGI,
+        /// IEPS and IVA are converted in place, so running it twice converts them twice.
         /// </summary>
         public void doGenerarCostosDetalleFacturas()
         {
@@ -140,7 +140,7 @@ namespace CosteoDePedimentos
             conexion        = objFuncionesConexionSQL.doConexionSQL();
 
             tabla           = "CosteoDePedimentos.dbo.DetalleCosteo";
-            campos          = "DTA = 0, PRV = 0, IGI = 0, IEPS = 0, IVA = 0, FletePorCaja = 0, ShipperPorCaja = 0, HonorariosPorCaja = 0, ManiobrasPorCaja= 0, MontoPorCaja = 0,costoTotalMN=0";
+            campos          = "FletePorCaja = 0, ShipperPorCaja = 0, HonorariosPorCaja = 0, ManiobrasPorCaja= 0, MontoPorCaja = 0,costoTotalMN=0";
             consulta        = "WHERE idPedimento = " + this.idPedimento.ToString();
             objFunciones.setUpdateQuery(tabla, campos, consulta, conexion);
             objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
