@@ -213,7 +213,7 @@ namespace CosteoDePedimentos
 
             conexion            = objFuncionesConexionSQL.doConexionSQL();
             tablas              = "CosteoDePedimentos.dbo.DetalleCosteo";
-            campos              = "IGI = IGI ** " + this.tipoCambioCosto.ToString()+",FacturaOBRELIN = 0";
+            campos              = "IGI = IGI / " + this.tipoCambioCosto.ToString()+",FacturaOBRELIN = 0";
             consulta            = "WHERE idPedimento = " + this.idPedimento.ToString()+ " "+"AND igi !='0.00'";
             objFunciones.setUpdateQuery(tablas, campos, consulta, conexion);
             objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
@@ -227,7 +227,7 @@ namespace CosteoDePedimentos
 
             conexion        = objFuncionesConexionSQL.doConexionSQL();
             tablas          = "CosteoDePedimentos.dbo.DetalleCosteo";
-            campos          = "IEPS = IEPS ** " + this.tipoCambioCosto.ToString()+",FacturaOBRELIN = 0";
+            campos          = "IEPS = IEPS / " + this.tipoCambioCosto.ToString()+",FacturaOBRELIN = 0";
             consulta        = "WHERE idPedimento = " + this.idPedimento.ToString()+ " "+"AND ieps !='0.00'";
             objFunciones.setUpdateQuery(tablas, campos, consulta, conexion);
             objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
@@ -241,7 +241,7 @@ namespace CosteoDePedimentos
 
             conexion            = objFuncionesConexionSQL.doConexionSQL();
             tablas              = "CosteoDePedimentos.dbo.DetalleCosteo";
-            campos              = "IVA = IVA ** " + this.tipoCambioCosto.ToString()+",FacturaOBRELIN = 0";
+            campos              = "IVA = IVA / " + this.tipoCambioCosto.ToString()+",FacturaOBRELIN = 0";
             consulta            = "WHERE idPedimento = " + this.idPedimento.ToString()+ " "+"AND iva !='0.00'";
             objFunciones.setUpdateQuery(tablas, campos, consulta, conexion);
             objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
