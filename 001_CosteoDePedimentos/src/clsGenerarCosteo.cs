@@ -177,8 +177,7 @@ namespace CosteoDePedimentos
         }
 
         /// <summary>
-        /// Same split as PRV, but with no guard on the box count. When the count is zero, float
-        /// division gives Infinity in the SQL text.
+        /// Same split as PRV, with the same guard on the box count.
         /// </summary>
         public void setMontoDTA()
         {
@@ -193,6 +192,10 @@ namespace CosteoDePedimentos
             campos                  = "SUM(cuenta)";
             consulta                = "GROUP BY idPedimento HAVING idPedimento = " + this.idPedimento.ToString() + " AND dta !='0.00'";
             numeroCajasProveedor    = objFunciones.getSelectQueryId(campos, tablas, consulta, conexion);
+            if (numeroCajasProveedor == 0)
+            {
+                numeroCajasProveedor = 1;
+            }
 
             tablas                  = "CosteoDePedimentos.dbo.DetalleCosteo";
             campos                  = "DTA = " + (DTA / this.tipoCambioCosto / numeroCajasProveedor).ToString() + ",FacturaOBRELIN = 0";
