@@ -253,7 +253,8 @@ namespace CosteoDePedimentos
         /// <summary>
         /// Divides every fee by the declaration's total boxes and writes it to every row of the
         /// declaration. Freight is not divided by the cost rate, while shipper, fees and handling
-        /// are. Example: shipper 1000, rate 20 and 50 boxes give 1 per box.
+        /// are. Example: shipper 1000, rate 20 and 50 boxes give 1 per box. With no box total there
+        /// is nothing to divide and no row is written.
         /// </summary>
         public void setMontoFleteShipperHonorariosManiobras()
         {
@@ -261,6 +262,10 @@ namespace CosteoDePedimentos
             String campos   = "";
             String consulta = "";
 
+            if (this.totalCajasPedimento == 0)
+            {
+                return;
+            }
             conexion        = objFuncionesConexionSQL.doConexionSQL();
             tablas          = "CosteoDePedimentos.dbo.DetalleCosteo";
             campos          = "FletePorCaja = " + (this.flete/this.totalCajasPedimento ).ToString()+  ", "+"ShipperPorCaja = " + (this.shipper/this.tipoCambioCosto/this.totalCajasPedimento).ToString()+", "+"HonorariosPorCaja = " +(this.honorarios/this.tipoCambioCosto/this.totalCajasPedimento).ToString()+", "+"ManiobrasPorCaja= "+(this.maniobras/this.tipoCambioCosto/this.totalCajasPedimento).ToString()+",FacturaOBRELIN = 0";
