@@ -49,13 +49,16 @@ namespace CosteoDePedimentos
             campos          = "idpedimentos,aduana,numero,fechaPedimento,tipoDeCambio,tipoDeCambioVenta,tipoDeCambioCosto,DTA,PRV,IGI,IEPS,IVA,flete,proveedorFlete,shipper,honorarios,maniobras,esSimulacion";
             tablas          = "Pedimentos";
             consulta        = "WHERE idPedimentos = " + this.idPedimento.ToString();
-            String resultadoConsulta = objFunciones.getSelectQueryPedimentos(campos, tablas, consulta, conexion);
+            try
+            {
+                String resultadoConsulta = objFunciones.getSelectQueryPedimentos(campos, tablas, consulta, conexion);
 
-            this.obtenerParametrosPedimento(resultadoConsulta);
-
-            
-
-            objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
+                this.obtenerParametrosPedimento(resultadoConsulta);
+            }
+            finally
+            {
+                objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
+            }
         }
         /// <summary>
         /// Expects a '|'-separated row in the order of the field list in getObtenerDatosPedimento.
