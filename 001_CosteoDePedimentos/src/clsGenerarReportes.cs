@@ -184,7 +184,7 @@ namespace CosteoDePedimentos
             conexion = objFuncionesConexionSQL.doConexionSQL();
             dt = null;
 
-            campos = "DOCU_NUM_CAJAS as CuentaPedimento";
+            campos = "CAMPOMERCC as CuentaPedimento";
 
             tablas = "WELTARO1CF.CDOC01 INNER JOIN " +
                      "WELTARO1CF.CORD01 ON WELTARO1CF.CORD01.DOCU_TABLA4_ORDEN = WELTARO1CF.CDOC01.DOCU_TABLA4_DOCTO LEFT JOIN " +
@@ -196,7 +196,7 @@ namespace CosteoDePedimentos
             if (resultadoBusqueda != 0)
             {
                 tablas = "WELTARO1CF.CDOC01";
-                campos = "DOCU_NUM_CAJAS as CuentaPedimento";
+                campos = "DISTINCT CAMPOMERCC as CuentaPedimento";
                 consulta = "WHERE DOCU_FEEMISION between '" + fecha1 + "' and '" + fecha2 + "' and CAMPOMERCC = " + resultadoBusqueda.ToString();
 
                 cuentaPedimentos = objFunciones.getSelectQueryBusquedaGrid(campos, tablas, consulta, conexion);
