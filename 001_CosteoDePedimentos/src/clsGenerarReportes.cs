@@ -206,19 +206,18 @@ namespace CosteoDePedimentos
                 for (int i = 0; i< cuentaPedimentos.Rows.Count;i++)
                 {
 
-                    // Convert.ToInt16 throws for ids above 32767. Costing writes to DetalleCosteo
-                    // before the rows are read.
-                    int totalCajasPedimentos = objGenerarCosteo.doGenerarCosteo(Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()));
+                    // Costing writes to DetalleCosteo before the rows are read.
+                    int totalCajasPedimentos = objGenerarCosteo.doGenerarCosteo(Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()));
                     // The column order here must stay in step with the 45 positional copies below.
                     campos = "CDOC01.DOCU_INTE_PROVEEDOR AS PROV1,DOCU_NO_FACTURA,CDOC01.DOCU_INTE_PROVEEDOR2 AS PROV2,COTI_NUMENT,CDOC01.CAMPOMERCC,DOCU_MONEDA,COTI_VALAD,DOCU_DEPA,CuentaPedimento as DOCU_NUM_CAJAS,CAST(DOCU_TIPCAM as int)/10*(((TotalCajas/CuentaPedimento)))  as  DOCU_TIPCAM,aduana,numero,COTI_NOART,COTI_NOMART,COTI_PALETAS,COTI_NOART,COTI_CVEART,COTI_PESOKG,COTI_CANTIDAD,COTI_PRECIOORG,COTI_TIPCAMORG,COTI_CVEORG1,COTI_CVEORG2,COTI_IMPORTE,COTI_PESOTOTAL,COTI_PRECIOO* TotalCajas as COTI_PRECIOO,COTI_NO,COTI_NUM_C,COTI_CVEART,MATE_CLASIFICACION,descripcion,nombreMercancia,financiable,MONTOTOTAL,IIF(DOCU_TABLA5_DOCTO <> '', DOCU_TABLA5_DOCTO, '0') AS factura";
                     tablas = "(SELECT CDOC01.*, " + totalCajasPedimentos.ToString() + " AS TotalCajas, " +
-                             "(SELECT SUM(DOCU_NUM_CAJAS) FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS CuentaPedimento " +
-                             "FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS CDOC01 INNER JOIN " +
-                             "(SELECT * FROM WELTARO1CF.CORD01 WHERE DOCU_TABLA4_ORDEN IN (SELECT DOCU_TABLA4_DOCTO FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ")) AS CORD01 ON CORD01.DOCU_TABLA4_ORDEN = CDOC01.DOCU_TABLA4_DOCTO " +
-                             "LEFT JOIN (SELECT * FROM Pedimentos WHERE idpedimentos = " + Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS Pedimentos ON CAMPOMERCC = idpedimentos " +
-                             "LEFT JOIN (SELECT * FROM WELTARO1CF.CINV01 WHERE COTI_NUM_C IN (SELECT DOCU_TABLA5_DOCTO FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ")) AS CINV01 ON DOCU_TABLA5_DOCTO = COTI_NUM_C " +
+                             "(SELECT SUM(DOCU_NUM_CAJAS) FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS CuentaPedimento " +
+                             "FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS CDOC01 INNER JOIN " +
+                             "(SELECT * FROM WELTARO1CF.CORD01 WHERE DOCU_TABLA4_ORDEN IN (SELECT DOCU_TABLA4_DOCTO FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ")) AS CORD01 ON CORD01.DOCU_TABLA4_ORDEN = CDOC01.DOCU_TABLA4_DOCTO " +
+                             "LEFT JOIN (SELECT * FROM Pedimentos WHERE idpedimentos = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS Pedimentos ON CAMPOMERCC = idpedimentos " +
+                             "LEFT JOIN (SELECT * FROM WELTARO1CF.CINV01 WHERE COTI_NUM_C IN (SELECT DOCU_TABLA5_DOCTO FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ")) AS CINV01 ON DOCU_TABLA5_DOCTO = COTI_NUM_C " +
                              "LEFT JOIN WELTARO1CF.CMAT01 ON COTI_CVEART = MATE_CVE";
-                    consulta = "WHERE CDOC01.CAMPOMERCC = " + resultadoBusqueda.ToString() + " AND CDOC01.CAMPOMERCC = " + Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()).ToString();
+                    consulta = "WHERE CDOC01.CAMPOMERCC = " + resultadoBusqueda.ToString() + " AND CDOC01.CAMPOMERCC = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString();
                     dt = objFunciones.getSelectQueryBusquedaGrid(campos, tablas, consulta, conexion);
 
                     // The first declaration's rows set the schema, and later ones are appended by
