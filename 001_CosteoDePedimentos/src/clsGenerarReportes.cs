@@ -208,7 +208,7 @@ namespace CosteoDePedimentos
 
                     // Costing writes to DetalleCosteo before the rows are read.
                     int totalCajasPedimentos = objGenerarCosteo.doGenerarCosteo(Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()));
-                    // The column order here must stay in step with the 45 positional copies below.
+                    // The column order here must stay in step with the 35 positional copies below.
                     campos = "CDOC01.DOCU_INTE_PROVEEDOR AS PROV1,DOCU_NO_FACTURA,CDOC01.DOCU_INTE_PROVEEDOR2 AS PROV2,COTI_NUMENT,CDOC01.CAMPOMERCC,DOCU_MONEDA,COTI_VALAD,DOCU_DEPA,CuentaPedimento as DOCU_NUM_CAJAS,CAST(DOCU_TIPCAM as int)/10*(((TotalCajas/CuentaPedimento)))  as  DOCU_TIPCAM,aduana,numero,COTI_NOART,COTI_NOMART,COTI_PALETAS,COTI_NOART,COTI_CVEART,COTI_PESOKG,COTI_CANTIDAD,COTI_PRECIOORG,COTI_TIPCAMORG,COTI_CVEORG1,COTI_CVEORG2,COTI_IMPORTE,COTI_PESOTOTAL,COTI_PRECIOO* TotalCajas as COTI_PRECIOO,COTI_NO,COTI_NUM_C,COTI_CVEART,MATE_CLASIFICACION,descripcion,nombreMercancia,financiable,MONTOTOTAL,IIF(DOCU_TABLA5_DOCTO <> '', DOCU_TABLA5_DOCTO, '0') AS factura";
                     tablas = "(SELECT CDOC01.*, " + totalCajasPedimentos.ToString() + " AS TotalCajas, " +
                              "(SELECT SUM(DOCU_NUM_CAJAS) FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS CuentaPedimento " +
@@ -231,11 +231,10 @@ namespace CosteoDePedimentos
                     {
                         foreach (DataRow row in dt.Rows)
                         {
-                            // Copies row indexes 0 to 44. Adding or removing a column in campos
+                            // Copies row indexes 0 to 34. Adding or removing a column in campos
                             // breaks this copy.
                             auxProductos.Rows.Add(new object[] {  row[0], row[1], row[2], row[3], row[4], row[5], row[6], row[7] ,row[8], row[9], row[10], row[11], row[12], row[13], row[14], row[15], row[16],
-                                                                    row[17], row[18], row[19], row[20], row[21], row[22], row[23], row[24], row[25], row[26], row[27], row[28], row[29], row[30], row[31], row[32], row[33], row[34],
-                                                                        row[35], row[36], row[37], row[38], row[39], row[40], row[41], row[42], row[43], row[44]
+                                                                    row[17], row[18], row[19], row[20], row[21], row[22], row[23], row[24], row[25], row[26], row[27], row[28], row[29], row[30], row[31], row[32], row[33], row[34]
                                 });
                         }
                       
