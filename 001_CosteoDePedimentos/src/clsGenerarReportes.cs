@@ -61,9 +61,8 @@ namespace CosteoDePedimentos
 
             campos      = "DOCU_NO_FACTURA";
             tablas      = "WELTARO1CF.CDOC01";
-            // The same number must match the declaration and both supplier columns at once for the
-            // first check to succeed.
-            consulta    = "WHERE CAMPOMERCC = " + textoBusqueda + " and DOCU_INTE_PROVEEDOR = " + textoBusqueda + " and DOCU_INTE_PROVEEDOR2 = " + textoBusqueda + " and DOCU_FEEMISION between '" + fecha1 + "' and '" + fecha2 + "' ";
+            // The number may match the declaration or either supplier column.
+            consulta    = "WHERE (CAMPOMERCC = " + textoBusqueda + " or DOCU_INTE_PROVEEDOR = " + textoBusqueda + " or DOCU_INTE_PROVEEDOR2 = " + textoBusqueda + ") and DOCU_FEEMISION between '" + fecha1 + "' and '" + fecha2 + "' ";
             resultadoBusqueda = objFunciones.getSelectQueryBusqueda(campos, tablas, consulta, conexion);
             if (resultadoBusqueda != 0)
             {
