@@ -185,11 +185,18 @@ namespace CosteoDePedimentos
                 // Each charge is read from pedimento_pagos by the id held in
                 // objGenerarReportes.resultadoBusqueda after the search above, so this block must
                 // run after doBusquedaPedimento and only when it returned a table.
-                this.sManiobra = this.objFunciones.getSelectQueryString("pedimento_pagos", "Maniobra", "idPedimento =" + this.objGenerarReportes.resultadoBusqueda.ToString(), conexion);
-                this.sIGI = this.objFunciones.getSelectQueryString("pedimento_pagos", "IGI", "idPedimento =" + this.objGenerarReportes.resultadoBusqueda.ToString(), conexion);
-                this.sIEPS = this.objFunciones.getSelectQueryString("pedimento_pagos", "IEPS", "idPedimento =" + this.objGenerarReportes.resultadoBusqueda.ToString(), conexion);
-                this.sAlmacenaje = this.objFunciones.getSelectQueryString("pedimento_pagos", "Almacenaje", "idPedimento =" + this.objGenerarReportes.resultadoBusqueda.ToString(), conexion);
-                this.sPallets = this.objFunciones.getSelectQueryString("pedimento_pagos", "Pallets", "idPedimento =" + this.objGenerarReportes.resultadoBusqueda.ToString(), conexion);
+                try
+                {
+                    this.sManiobra = this.objFunciones.getSelectQueryString("pedimento_pagos", "Maniobra", "idPedimento =" + this.objGenerarReportes.resultadoBusqueda.ToString(), conexion);
+                    this.sIGI = this.objFunciones.getSelectQueryString("pedimento_pagos", "IGI", "idPedimento =" + this.objGenerarReportes.resultadoBusqueda.ToString(), conexion);
+                    this.sIEPS = this.objFunciones.getSelectQueryString("pedimento_pagos", "IEPS", "idPedimento =" + this.objGenerarReportes.resultadoBusqueda.ToString(), conexion);
+                    this.sAlmacenaje = this.objFunciones.getSelectQueryString("pedimento_pagos", "Almacenaje", "idPedimento =" + this.objGenerarReportes.resultadoBusqueda.ToString(), conexion);
+                    this.sPallets = this.objFunciones.getSelectQueryString("pedimento_pagos", "Pallets", "idPedimento =" + this.objGenerarReportes.resultadoBusqueda.ToString(), conexion);
+                }
+                finally
+                {
+                    objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
+                }
 
                 // Blank charges fall back to defaults so the report parameters are never empty:
                 // money charges become "0.00", while IGI and IEPS fall back to their own names
@@ -208,10 +215,6 @@ namespace CosteoDePedimentos
 
                 if (this.sPallets.Trim().Length == 0)
                     this.sPallets = "0.00";
-
-                // Closed only on the path that opened it; if a charge query throws, the connection
-                // stays open.
-                objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
             }
         }
 
