@@ -160,7 +160,7 @@ namespace CosteoDePedimentos
                     if (sBaja.ToString().Equals("0"))
                     {
                         //leer valores
-                        lError = SDK.fLeeDatoProducto("CIDPRODUCTO", sCodigoProducto, 30);
+                        lError = SDK.fLeeDatoProducto("CCODIGOPRODUCTO", sCodigoProducto, 30);
                         lError = SDK.fLeeDatoProducto("CNOMBREPRODUCTO", sNombre, 60);
 
                         string nombreProducto = sNombre.ToString();
