@@ -49,13 +49,16 @@ namespace CosteoDePedimentos
             campos          = "idpedimentos,aduana,numero,fechaPedimento,tipoDeCambio,tipoDeCambioVenta,tipoDeCambioCosto,DTA,PRV,IGI,IEPS,IVA,flete,proveedorFlete,shipper,honorarios,maniobras,esSimulacion";
             tablas          = "Pedimentos";
             consulta        = "WHERE idPedimentos = " + this.idPedimento.ToString();
-            String resultadoConsulta = objFunciones.getSelectQueryPedimentos(campos, tablas, consulta, conexion);
+            try
+            {
+                String resultadoConsulta = objFunciones.getSelectQueryPedimentos(campos, tablas, consulta, conexion);
 
-            this.obtenerParametrosPedimento(resultadoConsulta);
-
-            
-
-            objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
+                this.obtenerParametrosPedimento(resultadoConsulta);
+            }
+            finally
+            {
+                objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
+            }
         }
         /// <summary>
         /// Expects a '|'-separated row in the order of the field list in getObtenerDatosPedimento.
@@ -116,9 +119,9 @@ namespace CosteoDePedimentos
         }
 
         /// <summary>
-        /// Each later step writes only its own columns, so clearing first stops amounts left from
-        /// an earlier run from surviving in rows the filters skip. Running it twice gives the same
-        /// result.
+        /// Clears first only the per-box fees, the box amount and the total cost. DTA, PRV, IGI,
+        /// IEPS and IVA are kept: each later step picks its rows by a nonzero value there, and IGI,
+        /// IEPS and IVA are converted in place, so running it twice converts them twice.
         /// </summary>
         public void doGenerarCostosDetalleFacturas()
         {
@@ -140,7 +143,7 @@ namespace CosteoDePedimentos
             conexion        = objFuncionesConexionSQL.doConexionSQL();
 
             tabla           = "CosteoDePedimentos.dbo.DetalleCosteo";
-            campos          = "DTA = 0, PRV = 0, IGI = 0, IEPS = 0, IVA = 0, FletePorCaja = 0, ShipperPorCaja = 0, HonorariosPorCaja = 0, ManiobrasPorCaja= 0, MontoPorCaja = 0,costoTotalMN=0";
+            campos          = "FletePorCaja = 0, ShipperPorCaja = 0, HonorariosPorCaja = 0, ManiobrasPorCaja= 0, MontoPorCaja = 0,costoTotalMN=0";
             consulta        = "WHERE idPedimento = " + this.idPedimento.ToString();
             objFunciones.setUpdateQuery(tabla, campos, consulta, conexion);
             objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
@@ -177,8 +180,7 @@ namespace CosteoDePedimentos
         }
 
         /// <summary>
-        /// Same split as PRV, but with no guard on the box count. When the count is zero, float
-        /// division gives Infinity in the SQL text.
+        /// Same split as PRV, with the same guard on the box count.
         /// </summary>
         public void setMontoDTA()
         {
@@ -193,6 +195,10 @@ namespace CosteoDePedimentos
             campos                  = "SUM(cuenta)";
             consulta                = "GROUP BY idPedimento HAVING idPedimento = " + this.idPedimento.ToString() + " AND dta !='0.00'";
             numeroCajasProveedor    = objFunciones.getSelectQueryId(campos, tablas, consulta, conexion);
+            if (numeroCajasProveedor == 0)
+            {
+                numeroCajasProveedor = 1;
+            }
 
             tablas                  = "CosteoDePedimentos.dbo.DetalleCosteo";
             campos                  = "DTA = " + (DTA / this.tipoCambioCosto / numeroCajasProveedor).ToString() + ",FacturaOBRELIN = 0";
@@ -213,7 +219,7 @@ namespace CosteoDePedimentos
 
             conexion            = objFuncionesConexionSQL.doConexionSQL();
             tablas              = "CosteoDePedimentos.dbo.DetalleCosteo";
-            campos              = "IGI = IGI ** " + this.tipoCambioCosto.ToString()+",FacturaOBRELIN = 0";
+            campos              = "IGI = IGI / " + this.tipoCambioCosto.ToString()+",FacturaOBRELIN = 0";
             consulta            = "WHERE idPedimento = " + this.idPedimento.ToString()+ " "+"AND igi !='0.00'";
             objFunciones.setUpdateQuery(tablas, campos, consulta, conexion);
             objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
@@ -227,7 +233,7 @@ namespace CosteoDePedimentos
 
             conexion        = objFuncionesConexionSQL.doConexionSQL();
             tablas          = "CosteoDePedimentos.dbo.DetalleCosteo";
-            campos          = "IEPS = IEPS ** " + this.tipoCambioCosto.ToString()+",FacturaOBRELIN = 0";
+            campos          = "IEPS = IEPS / " + this.tipoCambioCosto.ToString()+",FacturaOBRELIN = 0";
             consulta        = "WHERE idPedimento = " + this.idPedimento.ToString()+ " "+"AND ieps !='0.00'";
             objFunciones.setUpdateQuery(tablas, campos, consulta, conexion);
             objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
@@ -241,7 +247,7 @@ namespace CosteoDePedimentos
 
             conexion            = objFuncionesConexionSQL.doConexionSQL();
             tablas              = "CosteoDePedimentos.dbo.DetalleCosteo";
-            campos              = "IVA = IVA ** " + this.tipoCambioCosto.ToString()+",FacturaOBRELIN = 0";
+            campos              = "IVA = IVA / " + this.tipoCambioCosto.ToString()+",FacturaOBRELIN = 0";
             consulta            = "WHERE idPedimento = " + this.idPedimento.ToString()+ " "+"AND iva !='0.00'";
             objFunciones.setUpdateQuery(tablas, campos, consulta, conexion);
             objFuncionesConexionSQL.doCerrarConexionSQL(conexion);
@@ -250,7 +256,8 @@ namespace CosteoDePedimentos
         /// <summary>
         /// Divides every fee by the declaration's total boxes and writes it to every row of the
         /// declaration. Freight is not divided by the cost rate, while shipper, fees and handling
-        /// are. Example: shipper 1000, rate 20 and 50 boxes give 1 per box.
+        /// are. Example: shipper 1000, rate 20 and 50 boxes give 1 per box. With no box total there
+        /// is nothing to divide and no row is written.
         /// </summary>
         public void setMontoFleteShipperHonorariosManiobras()
         {
@@ -258,6 +265,10 @@ namespace CosteoDePedimentos
             String campos   = "";
             String consulta = "";
 
+            if (this.totalCajasPedimento == 0)
+            {
+                return;
+            }
             conexion        = objFuncionesConexionSQL.doConexionSQL();
             tablas          = "CosteoDePedimentos.dbo.DetalleCosteo";
             campos          = "FletePorCaja = " + (this.flete/this.totalCajasPedimento ).ToString()+  ", "+"ShipperPorCaja = " + (this.shipper/this.tipoCambioCosto/this.totalCajasPedimento).ToString()+", "+"HonorariosPorCaja = " +(this.honorarios/this.tipoCambioCosto/this.totalCajasPedimento).ToString()+", "+"ManiobrasPorCaja= "+(this.maniobras/this.tipoCambioCosto/this.totalCajasPedimento).ToString()+",FacturaOBRELIN = 0";

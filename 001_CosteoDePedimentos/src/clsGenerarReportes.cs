@@ -61,9 +61,8 @@ namespace CosteoDePedimentos
 
             campos      = "DOCU_NO_FACTURA";
             tablas      = "WELTARO1CF.CDOC01";
-            // The same number must match the declaration and both supplier columns at once for the
-            // first check to succeed.
-            consulta    = "WHERE CAMPOMERCC = " + textoBusqueda + " and DOCU_INTE_PROVEEDOR = " + textoBusqueda + " and DOCU_INTE_PROVEEDOR2 = " + textoBusqueda + " and DOCU_FEEMISION between '" + fecha1 + "' and '" + fecha2 + "' ";
+            // The number may match the declaration or either supplier column.
+            consulta    = "WHERE (CAMPOMERCC = " + textoBusqueda + " or DOCU_INTE_PROVEEDOR = " + textoBusqueda + " or DOCU_INTE_PROVEEDOR2 = " + textoBusqueda + ") and DOCU_FEEMISION between '" + fecha1 + "' and '" + fecha2 + "' ";
             resultadoBusqueda = objFunciones.getSelectQueryBusqueda(campos, tablas, consulta, conexion);
             if (resultadoBusqueda != 0)
             {
@@ -184,7 +183,7 @@ namespace CosteoDePedimentos
             conexion = objFuncionesConexionSQL.doConexionSQL();
             dt = null;
 
-            campos = "DOCU_NUM_CAJAS as CuentaPedimento";
+            campos = "CAMPOMERCC as CuentaPedimento";
 
             tablas = "WELTARO1CF.CDOC01 INNER JOIN " +
                      "WELTARO1CF.CORD01 ON WELTARO1CF.CORD01.DOCU_TABLA4_ORDEN = WELTARO1CF.CDOC01.DOCU_TABLA4_DOCTO LEFT JOIN " +
@@ -196,7 +195,7 @@ namespace CosteoDePedimentos
             if (resultadoBusqueda != 0)
             {
                 tablas = "WELTARO1CF.CDOC01";
-                campos = "DOCU_NUM_CAJAS as CuentaPedimento";
+                campos = "DISTINCT CAMPOMERCC as CuentaPedimento";
                 consulta = "WHERE DOCU_FEEMISION between '" + fecha1 + "' and '" + fecha2 + "' and CAMPOMERCC = " + resultadoBusqueda.ToString();
 
                 cuentaPedimentos = objFunciones.getSelectQueryBusquedaGrid(campos, tablas, consulta, conexion);
@@ -206,19 +205,18 @@ namespace CosteoDePedimentos
                 for (int i = 0; i< cuentaPedimentos.Rows.Count;i++)
                 {
 
-                    // Convert.ToInt16 throws for ids above 32767. Costing writes to DetalleCosteo
-                    // before the rows are read.
-                    int totalCajasPedimentos = objGenerarCosteo.doGenerarCosteo(Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()));
-                    // The column order here must stay in step with the 45 positional copies below.
+                    // Costing writes to DetalleCosteo before the rows are read.
+                    int totalCajasPedimentos = objGenerarCosteo.doGenerarCosteo(Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()));
+                    // The column order here must stay in step with the 35 positional copies below.
                     campos = "CDOC01.DOCU_INTE_PROVEEDOR AS PROV1,DOCU_NO_FACTURA,CDOC01.DOCU_INTE_PROVEEDOR2 AS PROV2,COTI_NUMENT,CDOC01.CAMPOMERCC,DOCU_MONEDA,COTI_VALAD,DOCU_DEPA,CuentaPedimento as DOCU_NUM_CAJAS,CAST(DOCU_TIPCAM as int)/10*(((TotalCajas/CuentaPedimento)))  as  DOCU_TIPCAM,aduana,numero,COTI_NOART,COTI_NOMART,COTI_PALETAS,COTI_NOART,COTI_CVEART,COTI_PESOKG,COTI_CANTIDAD,COTI_PRECIOORG,COTI_TIPCAMORG,COTI_CVEORG1,COTI_CVEORG2,COTI_IMPORTE,COTI_PESOTOTAL,COTI_PRECIOO* TotalCajas as COTI_PRECIOO,COTI_NO,COTI_NUM_C,COTI_CVEART,MATE_CLASIFICACION,descripcion,nombreMercancia,financiable,MONTOTOTAL,IIF(DOCU_TABLA5_DOCTO <> '', DOCU_TABLA5_DOCTO, '0') AS factura";
                     tablas = "(SELECT CDOC01.*, " + totalCajasPedimentos.ToString() + " AS TotalCajas, " +
-                             "(SELECT SUM(DOCU_NUM_CAJAS) FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS CuentaPedimento " +
-                             "FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS CDOC01 INNER JOIN " +
-                             "(SELECT * FROM WELTARO1CF.CORD01 WHERE DOCU_TABLA4_ORDEN IN (SELECT DOCU_TABLA4_DOCTO FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ")) AS CORD01 ON CORD01.DOCU_TABLA4_ORDEN = CDOC01.DOCU_TABLA4_DOCTO " +
-                             "LEFT JOIN (SELECT * FROM Pedimentos WHERE idpedimentos = " + Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS Pedimentos ON CAMPOMERCC = idpedimentos " +
-                             "LEFT JOIN (SELECT * FROM WELTARO1CF.CINV01 WHERE COTI_NUM_C IN (SELECT DOCU_TABLA5_DOCTO FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ")) AS CINV01 ON DOCU_TABLA5_DOCTO = COTI_NUM_C " +
+                             "(SELECT SUM(DOCU_NUM_CAJAS) FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS CuentaPedimento " +
+                             "FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS CDOC01 INNER JOIN " +
+                             "(SELECT * FROM WELTARO1CF.CORD01 WHERE DOCU_TABLA4_ORDEN IN (SELECT DOCU_TABLA4_DOCTO FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ")) AS CORD01 ON CORD01.DOCU_TABLA4_ORDEN = CDOC01.DOCU_TABLA4_DOCTO " +
+                             "LEFT JOIN (SELECT * FROM Pedimentos WHERE idpedimentos = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ") AS Pedimentos ON CAMPOMERCC = idpedimentos " +
+                             "LEFT JOIN (SELECT * FROM WELTARO1CF.CINV01 WHERE COTI_NUM_C IN (SELECT DOCU_TABLA5_DOCTO FROM WELTARO1CF.CDOC01 WHERE CAMPOMERCC = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString() + ")) AS CINV01 ON DOCU_TABLA5_DOCTO = COTI_NUM_C " +
                              "LEFT JOIN WELTARO1CF.CMAT01 ON COTI_CVEART = MATE_CVE";
-                    consulta = "WHERE CDOC01.CAMPOMERCC = " + resultadoBusqueda.ToString() + " AND CDOC01.CAMPOMERCC = " + Convert.ToInt16(cuentaPedimentos.Rows[i][0].ToString()).ToString();
+                    consulta = "WHERE CDOC01.CAMPOMERCC = " + resultadoBusqueda.ToString() + " AND CDOC01.CAMPOMERCC = " + Convert.ToInt32(cuentaPedimentos.Rows[i][0].ToString()).ToString();
                     dt = objFunciones.getSelectQueryBusquedaGrid(campos, tablas, consulta, conexion);
 
                     // The first declaration's rows set the schema, and later ones are appended by
@@ -232,11 +230,10 @@ namespace CosteoDePedimentos
                     {
                         foreach (DataRow row in dt.Rows)
                         {
-                            // Copies row indexes 0 to 44. Adding or removing a column in campos
+                            // Copies row indexes 0 to 34. Adding or removing a column in campos
                             // breaks this copy.
                             auxProductos.Rows.Add(new object[] {  row[0], row[1], row[2], row[3], row[4], row[5], row[6], row[7] ,row[8], row[9], row[10], row[11], row[12], row[13], row[14], row[15], row[16],
-                                                                    row[17], row[18], row[19], row[20], row[21], row[22], row[23], row[24], row[25], row[26], row[27], row[28], row[29], row[30], row[31], row[32], row[33], row[34],
-                                                                        row[35], row[36], row[37], row[38], row[39], row[40], row[41], row[42], row[43], row[44]
+                                                                    row[17], row[18], row[19], row[20], row[21], row[22], row[23], row[24], row[25], row[26], row[27], row[28], row[29], row[30], row[31], row[32], row[33], row[34]
                                 });
                         }
                       
@@ -274,9 +271,9 @@ namespace CosteoDePedimentos
                 // returned box total is then joined as a constant column.
                 int totalCajasPedimentos = objGenerarCosteo.doGenerarCosteo(resultadoBusqueda);
 
-                // Each per-box amount is multiplied by the declaration's box total to give an
+                // Each per-box amount is multiplied by the boxes of its own row (cuenta) to give an
                 // amount per invoice.
-                campos = "idPedimentos AS CuentaPedimento, aduana, numero, CONVERT(VARCHAR(10), fecha, 23) AS fecha, referenciaPedimento, descripcion, nombreMercancia, financiable AS FinanciablePedimento, pedimentos.tipoDeCambio AS TipoDeCambio, pedimentos.tipoDeCambioVenta AS TipoDeCambioVenta, pedimentos.tipoDeCambioCosto AS TipoDeCambioCosto, pedimentos.DTA, pedimentos.PRV, pedimentos.IGI, pedimentos.IVA, pedimentos.IEPS, pedimentos.flete, pedimentos.proveedorFlete, pedimentos.shipper, pedimentos.honorarios, pedimentos.maniobras, pedimentos.importacionDefinitiva, pedimentos.esSimulacion,DetalleCosteo.DTA * TotalCajas AS DtaFactura, DetalleCosteo.PRV * TotalCajas AS PRVFactura, DetalleCosteo.Materiales * TotalCajas AS MaterialesFactura, DetalleCosteo.MontoCaja * TotalCajas AS MontoCajaFactura, DetalleCosteo.MontoPorCaja * TotalCajas AS MontoPorCajaFactura, DetalleCosteo.IGI * TotalCajas AS IGIFactura, DetalleCosteo.IVA * TotalCajas AS IVAFactura, DetalleCosteo.IEPS * TotalCajas AS IEPSFactura, DetalleCosteo.FletePorCaja * TotalCajas AS FletePorCajaFactura, DetalleCosteo.HonorariosPorCaja * TotalCajas AS HonorariosPorCajaFactura, DetalleCosteo.ManiobrasPorCaja * TotalCajas AS ManiobrasPorCajaFactura, DetalleCosteo.ShipperPorCaja * TotalCajas AS ShipperPorCajaFactura, DetalleCosteo.Destino AS DestinoFactura, DetalleCosteo.Flete as FleteFactura, DetalleCosteo.Honorarios AS HonorariosFactura, DetalleCosteo.Maniobras AS ManiobrasFactura, DetalleCosteo.Shipper AS ShipperFactura, DetalleCosteo.costoTOtalMN * TotalCajas AS costoTotalMNFactura, pedimentos.JALVEVOFinanciamiento AS JALVEVOFinanciamientoPedimento, pedimentos.JALVEVOProyecto AS JALVEVOProyectoPedimento, pedimentos.OBRELINFinanciamiento AS OBRELINFinanciamientoPedimento, pedimentos.OBRELINProyecto AS OBRELINProyectoPedimento, pedimentos.SOLREVELFinanciamiento AS SOLREVELFinanciamientoPedimento, pedimentos.SOLREVELProyecto AS SOLREVELProyectoPedimento, DetalleCosteo.JALVEVOFinanciamiento AS JALVEVOFinanciamientoFactura, DetalleCosteo.JALVEVOProyecto AS JALVEVOProyectoFactura, DetalleCosteo.OBRELINFinanciamiento AS OBRELINFinanciamientoFactura, DetalleCosteo.OBRELINProyecto AS OBRELINProyectoFactura, DetalleCosteo.SOLREVELFinanciamiento AS SOLREVELFinanciamientoFactura, DetalleCosteo.SOLREVELProyecto AS SOLREVELProyectoFactura, DetalleCosteo.FacturaOBRELIN AS FacturaOBRELINFactura, publico2 AS publicoFactura, proveedor, factura, proveedor2, auxFacturacion, DetalleCosteo.precioPromedio / pedimentos.tipoDeCambioCosto AS precioPromedioD, (DetalleCosteo.precioPromedio / pedimentos.tipoDeCambioCosto) * DetalleCosteo.cuenta " +
+                campos = "idPedimentos AS CuentaPedimento, aduana, numero, CONVERT(VARCHAR(10), fecha, 23) AS fecha, referenciaPedimento, descripcion, nombreMercancia, financiable AS FinanciablePedimento, pedimentos.tipoDeCambio AS TipoDeCambio, pedimentos.tipoDeCambioVenta AS TipoDeCambioVenta, pedimentos.tipoDeCambioCosto AS TipoDeCambioCosto, pedimentos.DTA, pedimentos.PRV, pedimentos.IGI, pedimentos.IVA, pedimentos.IEPS, pedimentos.flete, pedimentos.proveedorFlete, pedimentos.shipper, pedimentos.honorarios, pedimentos.maniobras, pedimentos.importacionDefinitiva, pedimentos.esSimulacion,DetalleCosteo.DTA * DetalleCosteo.cuenta AS DtaFactura, DetalleCosteo.PRV * DetalleCosteo.cuenta AS PRVFactura, DetalleCosteo.Materiales * DetalleCosteo.cuenta AS MaterialesFactura, DetalleCosteo.MontoCaja * DetalleCosteo.cuenta AS MontoCajaFactura, DetalleCosteo.MontoPorCaja * DetalleCosteo.cuenta AS MontoPorCajaFactura, DetalleCosteo.IGI * DetalleCosteo.cuenta AS IGIFactura, DetalleCosteo.IVA * DetalleCosteo.cuenta AS IVAFactura, DetalleCosteo.IEPS * DetalleCosteo.cuenta AS IEPSFactura, DetalleCosteo.FletePorCaja * DetalleCosteo.cuenta AS FletePorCajaFactura, DetalleCosteo.HonorariosPorCaja * DetalleCosteo.cuenta AS HonorariosPorCajaFactura, DetalleCosteo.ManiobrasPorCaja * DetalleCosteo.cuenta AS ManiobrasPorCajaFactura, DetalleCosteo.ShipperPorCaja * DetalleCosteo.cuenta AS ShipperPorCajaFactura, DetalleCosteo.Destino AS DestinoFactura, DetalleCosteo.Flete as FleteFactura, DetalleCosteo.Honorarios AS HonorariosFactura, DetalleCosteo.Maniobras AS ManiobrasFactura, DetalleCosteo.Shipper AS ShipperFactura, DetalleCosteo.costoTOtalMN * DetalleCosteo.cuenta AS costoTotalMNFactura, pedimentos.JALVEVOFinanciamiento AS JALVEVOFinanciamientoPedimento, pedimentos.JALVEVOProyecto AS JALVEVOProyectoPedimento, pedimentos.OBRELINFinanciamiento AS OBRELINFinanciamientoPedimento, pedimentos.OBRELINProyecto AS OBRELINProyectoPedimento, pedimentos.SOLREVELFinanciamiento AS SOLREVELFinanciamientoPedimento, pedimentos.SOLREVELProyecto AS SOLREVELProyectoPedimento, DetalleCosteo.JALVEVOFinanciamiento AS JALVEVOFinanciamientoFactura, DetalleCosteo.JALVEVOProyecto AS JALVEVOProyectoFactura, DetalleCosteo.OBRELINFinanciamiento AS OBRELINFinanciamientoFactura, DetalleCosteo.OBRELINProyecto AS OBRELINProyectoFactura, DetalleCosteo.SOLREVELFinanciamiento AS SOLREVELFinanciamientoFactura, DetalleCosteo.SOLREVELProyecto AS SOLREVELProyectoFactura, DetalleCosteo.FacturaOBRELIN AS FacturaOBRELINFactura, publico2 AS publicoFactura, proveedor, factura, proveedor2, auxFacturacion, DetalleCosteo.precioPromedio / pedimentos.tipoDeCambioCosto AS precioPromedioD, (DetalleCosteo.precioPromedio / pedimentos.tipoDeCambioCosto) * DetalleCosteo.cuenta " +
                       "AS precioPromedioDT";
                 tablas = "Pedimentos CROSS JOIN (SELECT " + totalCajasPedimentos.ToString() + " AS TotalCajas) AS Totales INNER JOIN" +
                          " DetalleCosteo ON Pedimentos.idpedimentos = DetalleCosteo.idPedimento LEFT JOIN " +
