@@ -87,6 +87,7 @@ namespace Pruebas
             Assert.Contains("bdEmpresa=\"" + bd + "\";", File.ReadAllLines(Ini));
             Assert.Equal("ADMINISTRADOR", Ayudante.Sql(bd, "SELECT Usuario FROM scpcUsuarios"));
             Assert.Equal("N", Ayudante.Sql(bd, "SELECT TecladoNumerico FROM scpcConfiguracion WHERE Pedimentos = '1'"));
+            Assert.True(new clsCrearActualizarBD().validarBD(bd));
             using (var c = new clsFuncionesConexionSQL().doConexionSQL(""))
                 Assert.Equal(bd, c.Database);
         }

@@ -39,14 +39,14 @@ namespace CosteoDePedimentos
             // connection, so DB_NAME() resolves to the database given in bd.
             conexion = objFuncsConSQL.doConexionSQL(bd);
             // Counts the rows in sys.databases whose name matches the current database. The result
-            // is passed through getSelectQueryId and compared below.
+            // is read through MSSQLgetSelectQueryInt and compared below.
             result = new clsFuncionesSQL().MSSQLgetSelectQueryInt("sys.databases", "COUNT(*)", "name = DB_NAME()", conexion);
             // The connection is closed before the result is evaluated, so it is never left open on
             // this path.
             objFuncsConSQL.doCerrarConexionSQL(conexion);
-            // Only this exact value makes the method return true. Every other result, including
-            // zero, returns false.
-            if (result == 10)
+            // Only a count of one, the database found, makes the method return true. Every other
+            // result, including zero, returns false.
+            if (result == 1)
             {
                 return true;
             }

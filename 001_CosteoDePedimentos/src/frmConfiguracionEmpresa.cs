@@ -38,8 +38,8 @@ namespace CosteoDePedimentos
             bool actualizada;
             try
             {
-                // Sin sus tablas (validarBD falso) se crean; después se agregan las columnas nuevas.
-                if (!objCrearActualizarBD.validarBD(bd))
+                // Si la base existe (validarBD) se crean sus tablas; después se agregan las columnas nuevas.
+                if (objCrearActualizarBD.validarBD(bd))
                     creada = objCrearActualizarBD.crearBaseDatos(bd);
                 actualizada = objCrearActualizarBD.ValidarTablasNuevas(bd);
             }
