@@ -62,11 +62,11 @@ namespace CosteoDePedimentos
         public bool crearBaseDatos(string bd)
         {
             // The steps share one connection and run in sequence. The first exception skips all
-            // remaining steps and the close call, and the method returns false.
+            // remaining steps; the catch closes the connection and the method returns false.
             try
             {
-                // One connection is opened for the whole creation sequence and closed only after
-                // the last insert succeeds.
+                // One connection is opened for the whole creation sequence and closed after the
+                // last insert, or in the catch when a step fails.
                 conexion = objFuncsConSQL.doConexionSQL(bd);
                 
                 // The tables are created first, because the seed inserts below need them to exist.
@@ -108,6 +108,8 @@ namespace CosteoDePedimentos
                 // The message is captured but not reported. Callers see only the false return
                 // value.
                 string mensajeError = ex.Message;
+                if (conexion != null)
+                    objFuncsConSQL.doCerrarConexionSQL(conexion);
                 return false;
             }
         }
@@ -583,9 +585,11 @@ namespace CosteoDePedimentos
             }
             catch (Exception ex)
             {
-                // As in crearBaseDatos, the error text is discarded and the connection is not
-                // closed on this path.
+                // As in crearBaseDatos, the error text is discarded and the connection is closed
+                // on this path too.
                 string mensajeError = ex.Message;
+                if (conexion != null)
+                    objFuncsConSQL.doCerrarConexionSQL(conexion);
                 return false;
             }
         }
