@@ -90,9 +90,8 @@ namespace CosteoDePedimentos
                     }
                 }
                 reader.Close();
-                // Values are joined without escaping, so a ';' inside the password or user changes
-                // how the string is parsed.
-                cadena = @"Password=" + pass + ";Persist Security Info=True;USER ID=" + user + ";Initial Catalog=" + db + "; Data Source=" + server;
+                // The builder quotes each value, so a ';' inside the password or user stays in it.
+                cadena = new SqlConnectionStringBuilder { Password = pass, PersistSecurityInfo = true, UserID = user, InitialCatalog = db, DataSource = server }.ConnectionString;
             }
             catch (IOException)
             {
@@ -337,7 +336,7 @@ namespace CosteoDePedimentos
                     // Values are trimmed here, while doConexionSQL uses the file values untrimmed,
                     // so leading or trailing spaces in the settings can make a passing test differ
                     // from a real connection.
-                    conn.ConnectionString = @"Password=" + password.Trim() + ";Persist Security Info=True;USER ID=" + usuario.Trim() + ";Data Source=" + instancia.Trim();
+                    conn.ConnectionString = new SqlConnectionStringBuilder { Password = password.Trim(), PersistSecurityInfo = true, UserID = usuario.Trim(), DataSource = instancia.Trim() }.ConnectionString;
                     conn.Open();
                     conexionExitosa = true;
                     conn.Close();
