@@ -116,10 +116,8 @@ namespace CosteoDePedimentos
                 String server = "";
                 String user = "";
                 String pass = "";
-                // Encoding.Default is the system ANSI code page, while getParamentrosConexion
-                // reads with the StreamReader default of UTF-8, so non-ASCII passwords may be read
-                // differently by the two methods.
-                using (StreamReader reader = new StreamReader(directorioEXE + @"\BDConection.ini", System.Text.Encoding.Default)) {
+                // UTF-8, as the setters write the file and getParamentrosConexion reads it.
+                using (StreamReader reader = new StreamReader(directorioEXE + @"\BDConection.ini", System.Text.Encoding.UTF8)) {
 
                     while ((linea = reader.ReadLine()) != null) {
                         int indexIgual = linea.IndexOf("=");
@@ -174,7 +172,7 @@ namespace CosteoDePedimentos
                 String usuarioCon = "";
                 String passwordCon = "";
 
-                using (StreamReader reader = new StreamReader(directorioEXE + @"\BDConection.ini", System.Text.Encoding.Default)) {
+                using (StreamReader reader = new StreamReader(directorioEXE + @"\BDConection.ini", System.Text.Encoding.UTF8)) {
                     while ((linea = reader.ReadLine()) != null) {
                         int indexIgual = linea.IndexOf("=");
                         valor = linea.Substring(0, indexIgual);
