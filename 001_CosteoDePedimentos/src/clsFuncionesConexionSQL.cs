@@ -47,7 +47,7 @@ namespace CosteoDePedimentos
                     if (variable.CompareTo("serverPassword") == 0)
                     {
                         indexInicioComilla = lineaActual.IndexOf("\"");
-                        indexFinalComilla = lineaActual.IndexOf("\";");
+                        indexFinalComilla = lineaActual.LastIndexOf("\";");
                         //obtenemos el valor de la variable
                         pass = lineaActual.Substring(indexInicioComilla + 1, indexFinalComilla - indexInicioComilla - 1);
                     }
@@ -136,7 +136,7 @@ namespace CosteoDePedimentos
                         }
                         if (valor.CompareTo("serverPassword") == 0) {
                             int indexInicioComilla = linea.IndexOf("\"");
-                            int indexFinalComilla = linea.IndexOf("\";");
+                            int indexFinalComilla = linea.LastIndexOf("\";");
                             //obtenemos el valor de la variable
                             pass = linea.Substring(indexInicioComilla + 1, indexFinalComilla - indexInicioComilla - 1);
                         }
@@ -184,7 +184,7 @@ namespace CosteoDePedimentos
                         }
                         if (valor.CompareTo("passwordCom") == 0) {
                             int indexInicioComilla = linea.IndexOf("\"");
-                            int indexFinalComilla = linea.IndexOf("\";");
+                            int indexFinalComilla = linea.LastIndexOf("\";");
                             //obtenemos el valor de la variable
                             passwordCom = linea.Substring(indexInicioComilla + 1, indexFinalComilla - indexInicioComilla - 1);
                         }
@@ -196,7 +196,7 @@ namespace CosteoDePedimentos
                         }
                         if (valor.CompareTo("passwordCon") == 0) {
                             int indexInicioComilla = linea.IndexOf("\"");
-                            int indexFinalComilla = linea.IndexOf("\";");
+                            int indexFinalComilla = linea.LastIndexOf("\";");
                             //obtenemos el valor de la variable
                             passwordCon = linea.Substring(indexInicioComilla + 1, indexFinalComilla - indexInicioComilla - 1);
                         }
