@@ -27,71 +27,74 @@ namespace CosteoDePedimentos
             {
                 // Obtenemos el directorio en donde esta la aplicacion (.exe y .config).
                 string directorioEXE = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
-                StreamReader reader = new StreamReader(directorioEXE + @"\BDConection.ini");
-                int indexIgual = 0;
-                int indexInicioComilla = 0;
-                int indexFinalComilla = 0;
-                string variable = "";
-                string server = "";
-                string db = "";
-                string user = "";
-                string pass = "";
-                //recorremos el achivo linea a linea
-
-                while ((lineaActual = reader.ReadLine()) != null && seguir)
+                using (StreamReader reader = new StreamReader(directorioEXE + @"\BDConection.ini"))
                 {
-                    // Every line must hold an "="; without one IndexOf returns -1 and Substring
-                    // throws, which the IOException handler does not catch.
-                    indexIgual = lineaActual.IndexOf("=");
-                    variable = lineaActual.Substring(0, indexIgual);
-                    if (variable.CompareTo("serverPassword") == 0)
-                    {
-                        indexInicioComilla = lineaActual.IndexOf("\"");
-                        indexFinalComilla = lineaActual.LastIndexOf("\";");
-                        //obtenemos el valor de la variable
-                        pass = lineaActual.Substring(indexInicioComilla + 1, indexFinalComilla - indexInicioComilla - 1);
-                    }
+                    int indexIgual = 0;
+                    int indexInicioComilla = 0;
+                    int indexFinalComilla = 0;
+                    string variable = "";
+                    string server = "";
+                    string db = "";
+                    string user = "";
+                    string pass = "";
+                    //recorremos el achivo linea a linea
 
-                    if (variable.CompareTo("serverUser") == 0)
+                    while ((lineaActual = reader.ReadLine()) != null && seguir)
                     {
-                        indexInicioComilla = lineaActual.IndexOf("\"");
-                        indexFinalComilla = lineaActual.IndexOf("\";");
-                        //obtenemos el valor de la variable
-                        user = lineaActual.Substring(indexInicioComilla + 1, indexFinalComilla - indexInicioComilla - 1);
-                    }
+                        // A line without an "=" (a blank line) holds no value and is skipped.
+                        indexIgual = lineaActual.IndexOf("=");
+                        if (indexIgual < 0)
+                            continue;
+                        variable = lineaActual.Substring(0, indexIgual);
+                        if (variable.CompareTo("serverPassword") == 0)
+                        {
+                            indexInicioComilla = lineaActual.IndexOf("\"");
+                            indexFinalComilla = lineaActual.LastIndexOf("\";");
+                            //obtenemos el valor de la variable
+                            pass = lineaActual.Substring(indexInicioComilla + 1, indexFinalComilla - indexInicioComilla - 1);
+                        }
 
-                    if (variable.CompareTo("serverName") == 0)
-                    {
-                        indexInicioComilla = lineaActual.IndexOf("\"");
-                        indexFinalComilla = lineaActual.IndexOf("\";");
-                        //obtenemos el valor de la variable
-                        server = lineaActual.Substring(indexInicioComilla + 1, indexFinalComilla - indexInicioComilla - 1);
-                    }
-
-                    // With an empty bdEmpresa line and no bdEmp given, db stays empty, every line
-                    // is read, and the string ends with an empty Initial Catalog.
-                    if (bdEmp.Equals(""))
-                    {
-                        if (variable.CompareTo("bdEmpresa") == 0)
+                        if (variable.CompareTo("serverUser") == 0)
                         {
                             indexInicioComilla = lineaActual.IndexOf("\"");
                             indexFinalComilla = lineaActual.IndexOf("\";");
                             //obtenemos el valor de la variable
-                            db = lineaActual.Substring(indexInicioComilla + 1, indexFinalComilla - indexInicioComilla - 1);
+                            user = lineaActual.Substring(indexInicioComilla + 1, indexFinalComilla - indexInicioComilla - 1);
+                        }
+
+                        if (variable.CompareTo("serverName") == 0)
+                        {
+                            indexInicioComilla = lineaActual.IndexOf("\"");
+                            indexFinalComilla = lineaActual.IndexOf("\";");
+                            //obtenemos el valor de la variable
+                            server = lineaActual.Substring(indexInicioComilla + 1, indexFinalComilla - indexInicioComilla - 1);
+                        }
+
+                        // With an empty bdEmpresa line and no bdEmp given, db stays empty, every line
+                        // is read, and the string ends with an empty Initial Catalog.
+                        if (bdEmp.Equals(""))
+                        {
+                            if (variable.CompareTo("bdEmpresa") == 0)
+                            {
+                                indexInicioComilla = lineaActual.IndexOf("\"");
+                                indexFinalComilla = lineaActual.IndexOf("\";");
+                                //obtenemos el valor de la variable
+                                db = lineaActual.Substring(indexInicioComilla + 1, indexFinalComilla - indexInicioComilla - 1);
+                            }
+                        }
+                        else
+                        {
+                            db = bdEmp;
+                        }
+                        if (pass.CompareTo("") != 0 && db.CompareTo("") != 0 && user.CompareTo("") != 0 && server.CompareTo("") != 0)
+                        {
+                            seguir = false;
                         }
                     }
-                    else
-                    {
-                        db = bdEmp;
-                    }
-                    if (pass.CompareTo("") != 0 && db.CompareTo("") != 0 && user.CompareTo("") != 0 && server.CompareTo("") != 0)
-                    {
-                        seguir = false;
-                    }
+                    reader.Close();
+                    // The builder quotes each value, so a ';' inside the password or user stays in it.
+                    cadena = new SqlConnectionStringBuilder { Password = pass, PersistSecurityInfo = true, UserID = user, InitialCatalog = db, DataSource = server }.ConnectionString;
                 }
-                reader.Close();
-                // The builder quotes each value, so a ';' inside the password or user stays in it.
-                cadena = new SqlConnectionStringBuilder { Password = pass, PersistSecurityInfo = true, UserID = user, InitialCatalog = db, DataSource = server }.ConnectionString;
             }
             catch (IOException)
             {
@@ -121,6 +124,8 @@ namespace CosteoDePedimentos
 
                     while ((linea = reader.ReadLine()) != null) {
                         int indexIgual = linea.IndexOf("=");
+                        if (indexIgual < 0)
+                            continue;
                         valor = linea.Substring(0, indexIgual);
                         if (valor.CompareTo("serverName") == 0) {
                             int indexInicioComilla = linea.IndexOf("\"");
@@ -175,6 +180,8 @@ namespace CosteoDePedimentos
                 using (StreamReader reader = new StreamReader(directorioEXE + @"\BDConection.ini", System.Text.Encoding.UTF8)) {
                     while ((linea = reader.ReadLine()) != null) {
                         int indexIgual = linea.IndexOf("=");
+                        if (indexIgual < 0)
+                            continue;
                         valor = linea.Substring(0, indexIgual);
                         if (valor.CompareTo("usuarioCom") == 0) {
                             int indexInicioComilla = linea.IndexOf("\"");
