@@ -109,5 +109,21 @@ namespace Pruebas
             Assert.Empty(Registro("DOC"));
             Assert.Equal(0, Procesado);
         }
+
+        [Fact]
+        public void S1_SinLaLlaveDelSdkDiceQueNoEstaInstalado()
+        {
+            // Otro dominio lee el registro de una carpeta vacía.
+            string vacio = Directory.CreateDirectory(empresa + "Registro").FullName, antes = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", vacio);
+            var dominio = AppDomain.CreateDomain("SinSDK", null, AppDomain.CurrentDomain.SetupInformation);
+            try { Assert.Equal("CONTPAQ I no se encuentra instalado de manera correcta", ((AbrirEmpresa)dominio.CreateInstanceAndUnwrap(typeof(AbrirEmpresa).Assembly.FullName, typeof(AbrirEmpresa).FullName)).Abrir(empresa)); }
+            finally { AppDomain.Unload(dominio); Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", antes); Directory.Delete(vacio, true); }
+        }
+
+        public class AbrirEmpresa : MarshalByRefObject
+        {
+            public string Abrir(string ruta) => new clsComercial().doAbreEmpresaComercial(ruta, "SUPERVISOR", "x", "SUPERVISOR", "x");
+        }
     }
 }

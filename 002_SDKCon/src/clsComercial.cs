@@ -21,8 +21,9 @@ namespace SDKCon
 
             SDKC.lLicencia = Convert.ToByte(lic);
             RegistryKey llaveParaVariableRutaINT = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\CONTPAQ_I_SDK");
-            object variableRutaINT = llaveParaVariableRutaINT.GetValue("InstallLocation");
-            respuesta = SDKC.SetCurrentDirectory(variableRutaINT.ToString());
+            object variableRutaINT = llaveParaVariableRutaINT?.GetValue("InstallLocation");
+            llaveParaVariableRutaINT?.Close();
+            respuesta = variableRutaINT == null ? 0 : SDKC.SetCurrentDirectory(variableRutaINT.ToString());
 
             if (respuesta != 0)
             {
@@ -48,7 +49,7 @@ namespace SDKCon
                     return SDKC.rError(respuesta);
                 }
             }
-            else //Error físico de seteado de directorio actual
+            else //Error físico de seteado de directorio actual o no existe la llave del SDK
             {
                 return "CONTPAQ I no se encuentra instalado de manera correcta";
             }

@@ -73,7 +73,9 @@ namespace SDKCon //clase que contiene las funciones del sdk
             }
 
             RegistryKey llaveParaVariableRutaINT = Registry.LocalMachine.OpenSubKey(file); // maneja ruta archivo ejecutable SDK
-            object variableRutaINT = llaveParaVariableRutaINT.GetValue("InstallLocation"); //obtiene
+            object variableRutaINT = llaveParaVariableRutaINT?.GetValue("InstallLocation"); //obtiene
+            llaveParaVariableRutaINT?.Close();
+            if (variableRutaINT == null) return false; //el SDK no está instalado
             Int64 valor = SDKC.SetCurrentDirectory(variableRutaINT.ToString());//Pone el directorio actual
             error = setNombrePaq(name); 
             return error;
