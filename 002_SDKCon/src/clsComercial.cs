@@ -28,9 +28,9 @@ namespace SDKCon
             if (respuesta != 0)
             {
                 respuesta = SDKC.fInicioSesionSDKCONTPAQi(usuarioCont, contrasenaCont);
-                SDKC.fInicioSesionSDK(usuarioCom, contrasenaCom);
+                if (respuesta == 0) respuesta = SDKC.fInicioSesionSDK(usuarioCom, contrasenaCom);
 
-                respuesta = SDKC.fSetNombrePAQ("appCom");
+                if (respuesta == 0) respuesta = SDKC.fSetNombrePAQ("appCom");
                 if (respuesta == 0)
                 {
                     //Abre Empresa
@@ -42,7 +42,7 @@ namespace SDKCon
                         return SDKC.rError(respuesta);
                     }
                 }
-                else //Hubo error al SetearNombrepaq
+                else //Hubo error al iniciar sesión o al SetearNombrepaq
                 {
                     cerrarConexionSDK();
 
