@@ -68,6 +68,8 @@ namespace Pruebas
             Assert.Equal(new[] { "72.5", "60" }, Registro("MOV").Select(m => m[7]));
             Assert.Equal(Enumerable.Repeat("100|24 47 3601 4001234|47|20|20240115", 2), Registro("CAPA").Select(c => string.Join("|", c.Skip(2))));
             Assert.Equal(new[] { "1", "2" }, Registro("SALDO").Select(s => s[3]));
+            // El recibo y el saldo llevan la fecha que recibe el programa.
+            Assert.Equal(new[] { "20240115", "20240115", "20240115", "20240115" }, Registro("CARGOABONO").Select(c => c[5]).Concat(Registro("SALDO").Select(s => s[9])));
             Assert.Equal(1, Procesado);
             Assert.Equal(new[] { "Se generaron los documentos: \n" + string.Join(", ", docs.Select(d => d[1])) }, mensajes);
         }

@@ -234,7 +234,7 @@ namespace SDKCon
                     //Recibo
 
                     infoDocCargo.aFolio = folioDocCargo;
-                    infoDocCargo.aFecha = DateTime.Today.ToString("yyyyMMdd");
+                    infoDocCargo.aFecha = fecha;
                     infoDocCargo.aImporte = importe;
                     infoDocCargo.aNumMoneda = IDMoneda;
                     infoDocCargo.aTipoCambio = tipoCambio;
@@ -258,7 +258,7 @@ namespace SDKCon
                     {
                         //Saldar Compra y Recibo
                         String FechaSaldar;
-                        FechaSaldar = DateTime.Today.ToString("yyyyMMdd");
+                        FechaSaldar = fecha;
 
                         documentoAbono.aCodConcepto = conceptoCompra.Trim();          //Coincide con alguno en tabla concepto
                         documentoAbono.aSerie = serieCompra;            //Debe de coincidir con el código asignado en tabla

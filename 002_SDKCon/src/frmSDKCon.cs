@@ -380,7 +380,7 @@ namespace SDKCon
                     }
                     aa = clsFunSQL.MSSQLgetSelectQueryString("BRAMENEX_Facturas", "IdDocumento", string.Format("IdCompra = {0}", idCompra), conMSSQL);
                     idDocSaldar = aa.Equals("") ? 0 : Convert.ToDouble(aa);
-                    aa = clsCom.SALDAR_Compra(idDocSaldar, numMoneda, "", serie, folio, codigoConcepto, codCtvProv, tipoCambio);
+                    aa = clsCom.SALDAR_Compra(idDocSaldar, numMoneda, fecha, serie, folio, codigoConcepto, codCtvProv, tipoCambio);
                     if (aa.Trim().Length > 0)
                     {
                         MessageBox.Show(string.Format("No se ha saldado el movimiento {0} \n Error: {1}", folio, aa), "ControlAduanal", MessageBoxButtons.OK, MessageBoxIcon.Information);
