@@ -83,7 +83,7 @@ namespace SDKCon
             infoDoc.aSerie = serie.ToString();
             infoDoc.aFolio = folio;
 
-            resultado = SDKC.fAltaDocumento(ref idNuevoDocumento, ref infoDoc);//se utiliza este método para guardar la información con la que se ha ido llenando la estructura
+            if (resultado == 0) resultado = SDKC.fAltaDocumento(ref idNuevoDocumento, ref infoDoc);//se utiliza este método para guardar la información con la que se ha ido llenando la estructura
 
             folioCompra = folio.ToString();
             serieCompra = serie.ToString();
@@ -95,9 +95,9 @@ namespace SDKCon
             }
             else
             {
-                SDKC.fEditarDocumento();
-                resultado = SDKC.fSetDatoDocumento("CIDDOCUMENTO51", obsDoc);
-                resultado = SDKC.fGuardaDocumento();//Este metodo guarda los datos del documento
+                resultado = SDKC.fEditarDocumento();
+                if (resultado == 0) resultado = SDKC.fSetDatoDocumento("CIDDOCUMENTO51", obsDoc);
+                if (resultado == 0) resultado = SDKC.fGuardaDocumento();//Este metodo guarda los datos del documento
                 if (resultado != 0)
                 {
                     return SDKC.rError(resultado);
@@ -170,7 +170,9 @@ namespace SDKCon
                     {
                         return SDKC.rError(resultado);
                     }
-                    resultado = SDKC.fSetDatoMovimiento("CNUMERODEPEDIMENTO6", pedimento);
+                    resultado = SDKC.fEditarMovimiento();
+                    if (resultado == 0) resultado = SDKC.fSetDatoMovimiento("CNUMERODEPEDIMENTO6", pedimento);
+                    if (resultado == 0) resultado = SDKC.fGuardaMovimiento();
                 }
             }
             else
@@ -182,17 +184,17 @@ namespace SDKCon
                 else
                 {
 
-                    SDKC.fEditarMovimiento();
+                    resultado = SDKC.fEditarMovimiento();
                     StringBuilder sb = new StringBuilder();
                     sb.AppendLine("Aduana" + aduana);
                     sb.AppendLine(String.Format("Tipo de Cambio{0}", tipoCambio));
                     sb.AppendLine("Fecha que entro "+fechaPed);
 
-                    SDKC.fSetDatoMovimiento("COBSERVACIONES1", sb.ToString());
+                    if (resultado == 0) resultado = SDKC.fSetDatoMovimiento("COBSERVACIONES1", sb.ToString());
 
 
-                    SDKC.fSetDatoMovimiento("COBSERVANALITICA", unidades.ToString());
-                    resultado = SDKC.fGuardaMovimiento();
+                    if (resultado == 0) resultado = SDKC.fSetDatoMovimiento("COBSERVANALITICA", unidades.ToString());
+                    if (resultado == 0) resultado = SDKC.fGuardaMovimiento();
                     if (resultado != 0)
                     {
                         error = SDKC.rErrorRetornar(resultado);
