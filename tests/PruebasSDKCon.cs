@@ -127,5 +127,21 @@ namespace Pruebas
         {
             public string Abrir(string ruta) => new clsComercial().doAbreEmpresaComercial(ruta, "SUPERVISOR", "x", "SUPERVISOR", "x");
         }
+
+        [Fact]
+        public void S1_OrdenDeCompraRecibeSusMovimientosYSinMonedaNoSeDaDeAlta()
+        {
+            var sdk = new clsFuncionesSDKC();
+            double folio = 0;
+            Assert.True(sdk.setAbreEmpresa(empresa));
+            try
+            {
+                Assert.NotEqual(0, sdk.doAltaOrdenCompra("PA", "0", "0", "1", "MN", "21", "21", "Obs", ref folio));
+                Assert.Equal(0, sdk.doAltaOrdenCompra("PA", "0", "0", "1", "1", "21", "21", "Obs", ref folio));
+                sdk.doAltaMovimientoOrdenCompra("ART1", "5", "10", "1", "1", "Obs", "Ref", false, null);
+            }
+            finally { sdk.cierreEmpresa(); }
+            Assert.Equal(Registro("DOC").Single()[1], Registro("MOV").Single()[2]);
+        }
     }
 }

@@ -11,6 +11,7 @@ namespace SDKCon //clase que contiene las funciones del sdk
     {
         public string patharchivo = "";//path de la base de datos
         public int idCliente = 0;// id del cliente   
+        public int idDocumento = 0;// id de la última orden de compra dada de alta
                              //esta clase únicamente se manejan las funciones del SDK
 
         public bool setAbreEmpresa(String ruta) //Abrir empresa
@@ -94,7 +95,7 @@ namespace SDKCon //clase que contiene las funciones del sdk
         public int doAltaOrdenCompra(String codigoP, String importe, String importeDolares, String tipoCambio, String tipoMoneda,
                  String idConcepto, String conceptoOC, String obsDoc, ref double aFolio)
         {
-            int resultado = 0;
+            int resultado = -1; //-1 si no se llegó a dar de alta el documento
             try
             {
                 int lIdDocto = 0;
@@ -107,6 +108,7 @@ namespace SDKCon //clase que contiene las funciones del sdk
 
                 SDKC.fSiguienteFolio(idConcepto, serie, ref aFolio); //busca el folio
                 aDocto.aSerie = serie.ToString(); //envia a aDocto y serie
+                aDocto.aFolio = aFolio;
 
                 aDocto.aSistemaOrigen = 0;  //Siempre es 0
                 aDocto.aAfecta = 0;         //Siempre es 0
@@ -127,9 +129,10 @@ namespace SDKCon //clase que contiene las funciones del sdk
                 }
                 else
                 {
-                    SDKC.fEditarDocumento(); //edita el documento dado de alta
-                    resultado = SDKC.fSetDatoDocumento("CIDDOCUMENTO51", obsDoc); // setea el dato del documento
-                    resultado = SDKC.fGuardaDocumento();//manda guardar el documento en la base de datos
+                    idDocumento = lIdDocto;
+                    resultado = SDKC.fEditarDocumento(); //edita el documento dado de alta
+                    if (resultado == 0) resultado = SDKC.fSetDatoDocumento("CIDDOCUMENTO51", obsDoc); // setea el dato del documento
+                    if (resultado == 0) resultado = SDKC.fGuardaDocumento();//manda guardar el documento en la base de datos
                     if (resultado != 0)
                     {
                         SDKC.rError(resultado); //si el guardado falla  manda el error
@@ -162,7 +165,6 @@ namespace SDKCon //clase que contiene las funciones del sdk
             int resultado = 0;
             int idMovimiento = 0;
             int idMovimiento2 = 0;
-            int idMovimiento3 = 0;
             //Crear estructura tMovimiento
             SDKC.tMovimiento movimiento; //se crea la variable para guardar la información del movimiento
             movimiento = new SDKC.tMovimiento();
@@ -180,7 +182,7 @@ namespace SDKCon //clase que contiene las funciones del sdk
 
             }
 
-            resultado = SDKC.fAltaMovimiento(idMovimiento3, ref idMovimiento, ref movimiento);//se utiliza este método para guardar la información con la que se ha ido llenando la estructura
+            resultado = SDKC.fAltaMovimiento(idDocumento, ref idMovimiento, ref movimiento);//se utiliza este método para guardar la información con la que se ha ido llenando la estructura
 
             if (resultado != 0)
             {
@@ -195,6 +197,7 @@ namespace SDKCon //clase que contiene las funciones del sdk
                         Caracteristica.aUnidades = Convert.ToDouble(item[1].ToString());
                         Caracteristica.aValorCaracteristica1 = (item[0].ToString());
                         resultado = SDKC.fAltaMovimientoCaracteristicas(idMovimiento, ref idMovimiento2, ref Caracteristica);
+                        if (resultado != 0) break;
                     }
                 }
                 
@@ -206,9 +209,9 @@ namespace SDKCon //clase que contiene las funciones del sdk
                 else
                 {
                     resultado = SDKC.fEditarMovimiento();
-                    resultado = SDKC.fSetDatoMovimiento("COBSERVACIONES1", observaciones);
-                    resultado = SDKC.fSetDatoMovimiento("CIDUNIDADMEDBASE", IDUM);
-                    resultado = SDKC.fGuardaMovimiento();
+                    if (resultado == 0) resultado = SDKC.fSetDatoMovimiento("COBSERVACIONES1", observaciones);
+                    if (resultado == 0) resultado = SDKC.fSetDatoMovimiento("CIDUNIDADMEDBASE", IDUM);
+                    if (resultado == 0) resultado = SDKC.fGuardaMovimiento();
                     if (resultado != 0)
                     {
                         SDKC.rError(resultado);
