@@ -3,16 +3,18 @@ using System.Text;
 namespace SDKCon {
 	class fSDKC {
 		/// <summary>
-		/// Fills a 512-character buffer with the kit's error text for a nonzero code; a zero code
-		/// skips the lookup, and the text is not returned to the caller.
+		/// Fills a 512-character buffer with the kit's error text for a nonzero code and returns it;
+		/// a zero code skips the lookup and returns an empty text.
 		/// </summary>
-		public static void rError(int iError) {
+		public static string rError(int iError) {
 			StringBuilder strError = new StringBuilder(512);
 			if (iError != 0) {
 				SDKC.fError(iError, strError, 512);
 			}
+			return strError.ToString();
 		}
-		public static void fAbreSDK(int iSistema) {
+		// Returns the kit's error text when initialization fails, or an empty text.
+		public static string fAbreSDK(int iSistema) {
 			StringBuilder strCadena = new StringBuilder(512);
 			int result;
 			string Clave = "";
@@ -56,17 +58,16 @@ namespace SDKCon {
 			// Access mask 1 is KEY_QUERY_VALUE, enough to read DirectorioBase.
 			lResult = SDKC.RegOpenKeyEx(hKeyHandle, Clave, 0, 1, out RegIn);
 			lResult = SDKC.RegQueryValueEx(RegIn, "DirectorioBase", 0, out pdwType, lpData, ref lpcbData);
-			if (lResult != 0) {
-				lResult = SDKC.RegCloseKey(RegIn);
-			}
+			lResult = SDKC.RegCloseKey(RegIn);
 			// The working folder is moved to the install folder before the name is set and the kit
 			// is initialized.
 			lResult = SDKC.SetCurrentDirectory(lpData.ToString());
 			SDKC.fSetNombrePAQ(Nombre);
 			result = SDKC.fInicializaSDK();
 			if (result != 0) {
-				rError(result);
+				return rError(result);
 			}
+			return "";
 		}
 	}
 }
