@@ -143,5 +143,17 @@ namespace Pruebas
             finally { sdk.cierreEmpresa(); }
             Assert.Equal(Registro("DOC").Single()[1], Registro("MOV").Single()[2]);
         }
+
+        [Theory]
+        [InlineData("Año/Mes/Dia", "yyyy/MM/dd")]
+        [InlineData("Mes/Dia/Año", "MM/dd/yyyy")]
+        public void FormatoDeFechaSigueElOrdenDelParametro(string parametro, string formato)
+        {
+            const string Bd = "CosteoDePedimentos", Condicion = " WHERE Parametro = 'Formato de Fecha'";
+            object antes = Ayudante.Sql(Bd, "SELECT Data FROM parametrossql" + Condicion);
+            Ayudante.Sql(Bd, "UPDATE parametrossql SET Data = @p0" + Condicion, parametro);
+            try { using (var c = Ayudante.Conectar(Bd)) Assert.Equal(formato, new clsFuncionesSQL().MSSQLdoObtenerFormatoFecha(c)); }
+            finally { Ayudante.Sql(Bd, "UPDATE parametrossql SET Data = @p0" + Condicion, antes); }
+        }
     }
 }

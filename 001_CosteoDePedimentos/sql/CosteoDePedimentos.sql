@@ -233,9 +233,9 @@ CREATE TABLE DetalleCosteo (
 )
 GO
 
--- 'Mes/Dia/Año' es el que MSSQLdoObtenerFormatoFecha convierte en "yyyyMMdd", la forma que SQL
--- Server acepta en cualquier idioma.
-INSERT INTO parametrossql (Parametro, Data) VALUES (N'Formato de Fecha', N'Mes/Dia/Año')
+-- 'Año/Mes/Dia': MSSQLdoObtenerFormatoFecha lo convierte en "yyyy/MM/dd", las fechas con el año
+-- primero.
+INSERT INTO parametrossql (Parametro, Data) VALUES (N'Formato de Fecha', N'Año/Mes/Dia')
 GO
 
 INSERT INTO Aduanas (cveAduana, Ciudad) VALUES (70, N'Ciudad Juárez')

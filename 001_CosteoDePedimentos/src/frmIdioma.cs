@@ -15,7 +15,7 @@ namespace CosteoDePedimentos
         // Valores que guarda parametrossql, en el orden de los formatos que les da
         // MSSQLdoObtenerFormatoFecha.
         static readonly string[] valores = { "Año/Mes/Dia", "Mes/Dia/Año", "Mes-Dia-Año" };
-        static readonly string[] formatos = { "dd/MM/yyyy", "yyyyMMdd", "MM-dd-yyyy" };
+        static readonly string[] formatos = { "yyyy/MM/dd", "MM/dd/yyyy", "MM-dd-yyyy" };
 
         clsFuncionesConexionSQL objFuncionesConexionSQL = new clsFuncionesConexionSQL();
 

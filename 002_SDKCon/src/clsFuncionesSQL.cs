@@ -183,8 +183,8 @@ namespace SDKCon
                         respuesta += reader[0].ToString();
                     }
                 }
-                if (respuesta == "Año/Mes/Dia") respuesta = "dd/MM/yyyy";
-                else if (respuesta == "Mes/Dia/Año") respuesta = "yyyyMMdd";
+                if (respuesta == "Año/Mes/Dia") respuesta = "yyyy/MM/dd";
+                else if (respuesta == "Mes/Dia/Año") respuesta = "MM/dd/yyyy";
                 else if (respuesta == "Mes-Dia-Año") respuesta = "MM-dd-yyyy";
             }
             catch (Exception)
