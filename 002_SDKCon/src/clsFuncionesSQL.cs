@@ -145,10 +145,10 @@ namespace SDKCon
         {
             int respuesta = 0;
             String consulta = "Select " + recibeCampos + " from " + recibeTabla + " WHERE " + recibeWhere;
+            SqlDataReader reader = null;
             try
             {
                 SqlCommand sqlc = new SqlCommand(consulta, recibeConexion);
-                SqlDataReader reader;
                 reader = sqlc.ExecuteReader();
                 if (reader.Read())
                 {
@@ -163,7 +163,7 @@ namespace SDKCon
             catch (Exception)
             {
                 respuesta = 0;
-
+                if (reader != null) reader.Close();
             }
 
             return respuesta;
