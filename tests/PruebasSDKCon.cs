@@ -27,10 +27,10 @@ namespace Pruebas
 
         public void Dispose() => Directory.Delete(empresa, true);
 
-        void Proveedor(string clave, string moneda, int nCta)
+        void Proveedor(string clave, string moneda, int nCta, string estado = "A")
         {
             string codigo = (id * 10 + nCta).ToString();
-            Ayudante.Sql("COMERCIAL_CONTROL_COMPLETO", "INSERT INTO Proveedores VALUES (@p0, @p1, 'A')", codigo, moneda);
+            Ayudante.Sql("COMERCIAL_CONTROL_COMPLETO", "INSERT INTO Proveedores VALUES (@p0, @p1, @p2)", codigo, moneda, estado);
             Ayudante.Sql("CESA", "INSERT INTO Documentos VALUES (@p0, @p1, @p2, 1) INSERT INTO BRAMENEX_PedimentosDet (Id, idPedimento, FACPROVEE, nCta, setCod, PorcIncremento, CostoAdicional, cso, Fuente, Codart, Almacen, Cantidad, Precio, ValorTotal, idFac, idFol) "
                 + "VALUES (@p0, @p0, @p1, @p3, 'C', 10, 0.5, 0, @p0, 'ART1', '1', 100, 50, 10000, @p1, @p3)", id, codigo, clave, nCta);
         }
@@ -100,13 +100,14 @@ namespace Pruebas
         }
 
         [Theory]
-        [InlineData("12a", Config, 1, "El identificador del pedimento o del documento no es válido")]
-        [InlineData(null, "NoExiste.ini", 1, "No se cargaron los parámetros de conexión correctamente")]
-        [InlineData(null, Config, 0, "No existe el código de concepto, revise la configuración")]
-        public void S1_LaEntradaEquivocadaDaSuMensajeYNoHaceNada(string pedimento, string archivo, int conceptoActivo, string mensaje)
+        [InlineData("12a", Config, 1, "A", "El identificador del pedimento o del documento no es válido")]
+        [InlineData(null, "NoExiste.ini", 1, "A", "No se cargaron los parámetros de conexión correctamente")]
+        [InlineData(null, Config, 0, "A", "No existe el código de concepto, revise la configuración")]
+        [InlineData(null, Config, 1, "B", "No existen movimientos para el documento, revise la información")]
+        public void S1_LaEntradaEquivocadaDaSuMensajeYNoHaceNada(string pedimento, string archivo, int conceptoActivo, string estado, string mensaje)
         {
             Ayudante.Sql("CESA", "UPDATE Concepto_Compra_Aduana SET fcp_Activado = @p0", conceptoActivo);
-            Proveedor("PA", "0(MN)", 1);
+            Proveedor("PA", "0(MN)", 1, estado);
             Assert.Equal(new[] { mensaje }, Correr(pedimento, archivo));
             Assert.Empty(Registro("DOC"));
             Assert.Equal(0, Procesado);

@@ -185,7 +185,7 @@ namespace SDKCon
                     sqlQuery3 = "Id = " + idDoc + " and mov.Status = 'A'";
 
                     dtMovs = clsFunSQL.MSSQLgetSelectQueryDT(sqlQuery, sqlQuery2, sqlQuery3, conMSSQL);
-                    if (!cHVA)
+                    if (!cHVA && dtMovs != null)
                     {
                         DataRow[] nc = dtMovs.Select("setCod = 'C'");
                         foreach (DataRow nc1 in nc) cdB += string.IsNullOrEmpty(cdB) ? string.Format("{0}", nc1["nCta"]) : string.Format(",{0}", nc1["nCta"]);
