@@ -93,6 +93,11 @@ namespace SDKCon
                     cargarInfoOK = false;
                     MessageBox.Show("No existe el código de concepto, revise la configuración");
                 }
+                else if (rutaEmpresa.Equals(""))
+                {
+                    cargarInfoOK = false;
+                    MessageBox.Show("No existe la ruta a la empresa comercial, revise la configuración");
+                }
             }
             else
             {
