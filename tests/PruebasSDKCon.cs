@@ -27,10 +27,10 @@ namespace Pruebas
 
         public void Dispose() => Directory.Delete(empresa, true);
 
-        void Proveedor(string clave, string moneda, int nCta)
+        void Proveedor(string clave, string moneda, int nCta, string estado = "A")
         {
             string codigo = (id * 10 + nCta).ToString();
-            Ayudante.Sql("COMERCIAL_CONTROL_COMPLETO", "INSERT INTO Proveedores VALUES (@p0, @p1, 'A')", codigo, moneda);
+            Ayudante.Sql("COMERCIAL_CONTROL_COMPLETO", "INSERT INTO Proveedores VALUES (@p0, @p1, @p2)", codigo, moneda, estado);
             Ayudante.Sql("CESA", "INSERT INTO Documentos VALUES (@p0, @p1, @p2, 1) INSERT INTO BRAMENEX_PedimentosDet (Id, idPedimento, FACPROVEE, nCta, setCod, PorcIncremento, CostoAdicional, cso, Fuente, Codart, Almacen, Cantidad, Precio, ValorTotal, idFac, idFol) "
                 + "VALUES (@p0, @p0, @p1, @p3, 'C', 10, 0.5, 0, @p0, 'ART1', '1', 100, 50, 10000, @p1, @p3)", id, codigo, clave, nCta);
         }
@@ -68,6 +68,8 @@ namespace Pruebas
             Assert.Equal(new[] { "72.5", "60" }, Registro("MOV").Select(m => m[7]));
             Assert.Equal(Enumerable.Repeat("100|24 47 3601 4001234|47|20|20240115", 2), Registro("CAPA").Select(c => string.Join("|", c.Skip(2))));
             Assert.Equal(new[] { "1", "2" }, Registro("SALDO").Select(s => s[3]));
+            // El recibo y el saldo llevan la fecha que recibe el programa.
+            Assert.Equal(new[] { "20240115", "20240115", "20240115", "20240115" }, Registro("CARGOABONO").Select(c => c[5]).Concat(Registro("SALDO").Select(s => s[9])));
             Assert.Equal(1, Procesado);
             Assert.Equal(new[] { "Se generaron los documentos: \n" + string.Join(", ", docs.Select(d => d[1])) }, mensajes);
         }
@@ -98,16 +100,61 @@ namespace Pruebas
         }
 
         [Theory]
-        [InlineData("12a", Config, 1, "El identificador del pedimento o del documento no es válido")]
-        [InlineData(null, "NoExiste.ini", 1, "No se cargaron los parámetros de conexión correctamente")]
-        [InlineData(null, Config, 0, "No existe el código de concepto, revise la configuración")]
-        public void S1_LaEntradaEquivocadaDaSuMensajeYNoHaceNada(string pedimento, string archivo, int conceptoActivo, string mensaje)
+        [InlineData("12a", Config, 1, "A", "El identificador del pedimento o del documento no es válido")]
+        [InlineData(null, "NoExiste.ini", 1, "A", "No se cargaron los parámetros de conexión correctamente")]
+        [InlineData(null, Config, 0, "A", "No existe el código de concepto, revise la configuración")]
+        [InlineData(null, Config, 1, "B", "No existen movimientos para el documento, revise la información")]
+        public void S1_LaEntradaEquivocadaDaSuMensajeYNoHaceNada(string pedimento, string archivo, int conceptoActivo, string estado, string mensaje)
         {
             Ayudante.Sql("CESA", "UPDATE Concepto_Compra_Aduana SET fcp_Activado = @p0", conceptoActivo);
-            Proveedor("PA", "0(MN)", 1);
+            Proveedor("PA", "0(MN)", 1, estado);
             Assert.Equal(new[] { mensaje }, Correr(pedimento, archivo));
             Assert.Empty(Registro("DOC"));
             Assert.Equal(0, Procesado);
+        }
+
+        [Fact]
+        public void S1_SinLaLlaveDelSdkDiceQueNoEstaInstalado()
+        {
+            // Otro dominio lee el registro de una carpeta vacía.
+            string vacio = Directory.CreateDirectory(empresa + "Registro").FullName, antes = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", vacio);
+            var dominio = AppDomain.CreateDomain("SinSDK", null, AppDomain.CurrentDomain.SetupInformation);
+            try { Assert.Equal("CONTPAQ I no se encuentra instalado de manera correcta", ((AbrirEmpresa)dominio.CreateInstanceAndUnwrap(typeof(AbrirEmpresa).Assembly.FullName, typeof(AbrirEmpresa).FullName)).Abrir(empresa)); }
+            finally { AppDomain.Unload(dominio); Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", antes); Directory.Delete(vacio, true); }
+        }
+
+        public class AbrirEmpresa : MarshalByRefObject
+        {
+            public string Abrir(string ruta) => new clsComercial().doAbreEmpresaComercial(ruta, "SUPERVISOR", "x", "SUPERVISOR", "x");
+        }
+
+        [Fact]
+        public void S1_OrdenDeCompraRecibeSusMovimientosYSinMonedaNoSeDaDeAlta()
+        {
+            var sdk = new clsFuncionesSDKC();
+            double folio = 0;
+            Assert.True(sdk.setAbreEmpresa(empresa));
+            try
+            {
+                Assert.NotEqual(0, sdk.doAltaOrdenCompra("PA", "0", "0", "1", "MN", "21", "21", "Obs", ref folio));
+                Assert.Equal(0, sdk.doAltaOrdenCompra("PA", "0", "0", "1", "1", "21", "21", "Obs", ref folio));
+                sdk.doAltaMovimientoOrdenCompra("ART1", "5", "10", "1", "1", "Obs", "Ref", false, null);
+            }
+            finally { sdk.cierreEmpresa(); }
+            Assert.Equal(Registro("DOC").Single()[1], Registro("MOV").Single()[2]);
+        }
+
+        [Theory]
+        [InlineData("Año/Mes/Dia", "yyyy/MM/dd")]
+        [InlineData("Mes/Dia/Año", "MM/dd/yyyy")]
+        public void FormatoDeFechaSigueElOrdenDelParametro(string parametro, string formato)
+        {
+            const string Bd = "CosteoDePedimentos", Condicion = " WHERE Parametro = 'Formato de Fecha'";
+            object antes = Ayudante.Sql(Bd, "SELECT Data FROM parametrossql" + Condicion);
+            Ayudante.Sql(Bd, "UPDATE parametrossql SET Data = @p0" + Condicion, parametro);
+            try { using (var c = Ayudante.Conectar(Bd)) Assert.Equal(formato, new clsFuncionesSQL().MSSQLdoObtenerFormatoFecha(c)); }
+            finally { Ayudante.Sql(Bd, "UPDATE parametrossql SET Data = @p0" + Condicion, antes); }
         }
     }
 }

@@ -21,15 +21,16 @@ namespace SDKCon
 
             SDKC.lLicencia = Convert.ToByte(lic);
             RegistryKey llaveParaVariableRutaINT = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\CONTPAQ_I_SDK");
-            object variableRutaINT = llaveParaVariableRutaINT.GetValue("InstallLocation");
-            respuesta = SDKC.SetCurrentDirectory(variableRutaINT.ToString());
+            object variableRutaINT = llaveParaVariableRutaINT?.GetValue("InstallLocation");
+            llaveParaVariableRutaINT?.Close();
+            respuesta = variableRutaINT == null ? 0 : SDKC.SetCurrentDirectory(variableRutaINT.ToString());
 
             if (respuesta != 0)
             {
                 respuesta = SDKC.fInicioSesionSDKCONTPAQi(usuarioCont, contrasenaCont);
-                SDKC.fInicioSesionSDK(usuarioCom, contrasenaCom);
+                if (respuesta == 0) respuesta = SDKC.fInicioSesionSDK(usuarioCom, contrasenaCom);
 
-                respuesta = SDKC.fSetNombrePAQ("appCom");
+                if (respuesta == 0) respuesta = SDKC.fSetNombrePAQ("appCom");
                 if (respuesta == 0)
                 {
                     //Abre Empresa
@@ -41,14 +42,14 @@ namespace SDKCon
                         return SDKC.rError(respuesta);
                     }
                 }
-                else //Hubo error al SetearNombrepaq
+                else //Hubo error al iniciar sesión o al SetearNombrepaq
                 {
                     cerrarConexionSDK();
 
                     return SDKC.rError(respuesta);
                 }
             }
-            else //Error físico de seteado de directorio actual
+            else //Error físico de seteado de directorio actual o no existe la llave del SDK
             {
                 return "CONTPAQ I no se encuentra instalado de manera correcta";
             }
@@ -82,7 +83,7 @@ namespace SDKCon
             infoDoc.aSerie = serie.ToString();
             infoDoc.aFolio = folio;
 
-            resultado = SDKC.fAltaDocumento(ref idNuevoDocumento, ref infoDoc);//se utiliza este método para guardar la información con la que se ha ido llenando la estructura
+            if (resultado == 0) resultado = SDKC.fAltaDocumento(ref idNuevoDocumento, ref infoDoc);//se utiliza este método para guardar la información con la que se ha ido llenando la estructura
 
             folioCompra = folio.ToString();
             serieCompra = serie.ToString();
@@ -94,9 +95,9 @@ namespace SDKCon
             }
             else
             {
-                SDKC.fEditarDocumento();
-                resultado = SDKC.fSetDatoDocumento("CIDDOCUMENTO51", obsDoc);
-                resultado = SDKC.fGuardaDocumento();//Este metodo guarda los datos del documento
+                resultado = SDKC.fEditarDocumento();
+                if (resultado == 0) resultado = SDKC.fSetDatoDocumento("CIDDOCUMENTO51", obsDoc);
+                if (resultado == 0) resultado = SDKC.fGuardaDocumento();//Este metodo guarda los datos del documento
                 if (resultado != 0)
                 {
                     return SDKC.rError(resultado);
@@ -169,7 +170,9 @@ namespace SDKCon
                     {
                         return SDKC.rError(resultado);
                     }
-                    resultado = SDKC.fSetDatoMovimiento("CNUMERODEPEDIMENTO6", pedimento);
+                    resultado = SDKC.fEditarMovimiento();
+                    if (resultado == 0) resultado = SDKC.fSetDatoMovimiento("CNUMERODEPEDIMENTO6", pedimento);
+                    if (resultado == 0) resultado = SDKC.fGuardaMovimiento();
                 }
             }
             else
@@ -181,17 +184,17 @@ namespace SDKCon
                 else
                 {
 
-                    SDKC.fEditarMovimiento();
+                    resultado = SDKC.fEditarMovimiento();
                     StringBuilder sb = new StringBuilder();
                     sb.AppendLine("Aduana" + aduana);
                     sb.AppendLine(String.Format("Tipo de Cambio{0}", tipoCambio));
                     sb.AppendLine("Fecha que entro "+fechaPed);
 
-                    SDKC.fSetDatoMovimiento("COBSERVACIONES1", sb.ToString());
+                    if (resultado == 0) resultado = SDKC.fSetDatoMovimiento("COBSERVACIONES1", sb.ToString());
 
 
-                    SDKC.fSetDatoMovimiento("COBSERVANALITICA", unidades.ToString());
-                    resultado = SDKC.fGuardaMovimiento();
+                    if (resultado == 0) resultado = SDKC.fSetDatoMovimiento("COBSERVANALITICA", unidades.ToString());
+                    if (resultado == 0) resultado = SDKC.fGuardaMovimiento();
                     if (resultado != 0)
                     {
                         error = SDKC.rErrorRetornar(resultado);
@@ -233,7 +236,7 @@ namespace SDKCon
                     //Recibo
 
                     infoDocCargo.aFolio = folioDocCargo;
-                    infoDocCargo.aFecha = DateTime.Today.ToString("yyyyMMdd");
+                    infoDocCargo.aFecha = fecha;
                     infoDocCargo.aImporte = importe;
                     infoDocCargo.aNumMoneda = IDMoneda;
                     infoDocCargo.aTipoCambio = tipoCambio;
@@ -257,7 +260,7 @@ namespace SDKCon
                     {
                         //Saldar Compra y Recibo
                         String FechaSaldar;
-                        FechaSaldar = DateTime.Today.ToString("yyyyMMdd");
+                        FechaSaldar = fecha;
 
                         documentoAbono.aCodConcepto = conceptoCompra.Trim();          //Coincide con alguno en tabla concepto
                         documentoAbono.aSerie = serieCompra;            //Debe de coincidir con el código asignado en tabla

@@ -145,10 +145,10 @@ namespace SDKCon
         {
             int respuesta = 0;
             String consulta = "Select " + recibeCampos + " from " + recibeTabla + " WHERE " + recibeWhere;
+            SqlDataReader reader = null;
             try
             {
                 SqlCommand sqlc = new SqlCommand(consulta, recibeConexion);
-                SqlDataReader reader;
                 reader = sqlc.ExecuteReader();
                 if (reader.Read())
                 {
@@ -163,7 +163,7 @@ namespace SDKCon
             catch (Exception)
             {
                 respuesta = 0;
-
+                if (reader != null) reader.Close();
             }
 
             return respuesta;
@@ -183,8 +183,8 @@ namespace SDKCon
                         respuesta += reader[0].ToString();
                     }
                 }
-                if (respuesta == "Año/Mes/Dia") respuesta = "dd/MM/yyyy";
-                else if (respuesta == "Mes/Dia/Año") respuesta = "yyyyMMdd";
+                if (respuesta == "Año/Mes/Dia") respuesta = "yyyy/MM/dd";
+                else if (respuesta == "Mes/Dia/Año") respuesta = "MM/dd/yyyy";
                 else if (respuesta == "Mes-Dia-Año") respuesta = "MM-dd-yyyy";
             }
             catch (Exception)

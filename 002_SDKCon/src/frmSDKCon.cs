@@ -93,6 +93,11 @@ namespace SDKCon
                     cargarInfoOK = false;
                     MessageBox.Show("No existe el código de concepto, revise la configuración");
                 }
+                else if (rutaEmpresa.Equals(""))
+                {
+                    cargarInfoOK = false;
+                    MessageBox.Show("No existe la ruta a la empresa comercial, revise la configuración");
+                }
             }
             else
             {
@@ -185,7 +190,7 @@ namespace SDKCon
                     sqlQuery3 = "Id = " + idDoc + " and mov.Status = 'A'";
 
                     dtMovs = clsFunSQL.MSSQLgetSelectQueryDT(sqlQuery, sqlQuery2, sqlQuery3, conMSSQL);
-                    if (!cHVA)
+                    if (!cHVA && dtMovs != null)
                     {
                         DataRow[] nc = dtMovs.Select("setCod = 'C'");
                         foreach (DataRow nc1 in nc) cdB += string.IsNullOrEmpty(cdB) ? string.Format("{0}", nc1["nCta"]) : string.Format(",{0}", nc1["nCta"]);
@@ -380,7 +385,7 @@ namespace SDKCon
                     }
                     aa = clsFunSQL.MSSQLgetSelectQueryString("BRAMENEX_Facturas", "IdDocumento", string.Format("IdCompra = {0}", idCompra), conMSSQL);
                     idDocSaldar = aa.Equals("") ? 0 : Convert.ToDouble(aa);
-                    aa = clsCom.SALDAR_Compra(idDocSaldar, numMoneda, "", serie, folio, codigoConcepto, codCtvProv, tipoCambio);
+                    aa = clsCom.SALDAR_Compra(idDocSaldar, numMoneda, fecha, serie, folio, codigoConcepto, codCtvProv, tipoCambio);
                     if (aa.Trim().Length > 0)
                     {
                         MessageBox.Show(string.Format("No se ha saldado el movimiento {0} \n Error: {1}", folio, aa), "ControlAduanal", MessageBoxButtons.OK, MessageBoxIcon.Information);
