@@ -231,9 +231,9 @@ CREATE TABLE DetalleCosteo (
 )
 GO
 
--- 'Año/Mes/Dia': MSSQLdoObtenerFormatoFecha lo convierte en "yyyy/MM/dd", las fechas con el año
--- primero.
-INSERT INTO parametrossql (Parametro, Data) VALUES (N'Formato de Fecha', N'Año/Mes/Dia')
+-- 'Mes/Dia/Año': MSSQLdoObtenerFormatoFecha lo convierte en "MM/dd/yyyy", el orden de fechas del
+-- inicio de sesión del servidor (mdy en stubs/SqlServer/servidor.ini).
+INSERT INTO parametrossql (Parametro, Data) VALUES (N'Formato de Fecha', N'Mes/Dia/Año')
 GO
 
 INSERT INTO Aduanas (cveAduana, Ciudad) VALUES (70, N'Ciudad Juárez')
