@@ -169,13 +169,13 @@ namespace SDKCon
 
             double tipoCambio = Convert.ToDouble(valorMexico) / Convert.ToDouble(tipoCambioPed);
 
-            bool cHVA = false;
-            string cdB = "";
+            bool cuentasLeidas = false;
+            string cuentasC = "";
 
-            double iMveVal = 0;
-            double iMveCant = 0;
-            double dPedTotVal = 0;
-            double iCvt = 0;
+            double precio = 0;
+            double cantidad = 0;
+            double valorTotal = 0;
+            double porcIncremento = 0;
 
             if (dtDocs != null && dtDocs.Rows.Count > 0)
             {
@@ -190,12 +190,12 @@ namespace SDKCon
                     sqlQuery3 = "Id = " + idDoc + " and mov.Status = 'A'";
 
                     dtMovs = clsFunSQL.MSSQLgetSelectQueryDT(sqlQuery, sqlQuery2, sqlQuery3, conMSSQL);
-                    if (!cHVA && dtMovs != null)
+                    if (!cuentasLeidas && dtMovs != null)
                     {
-                        DataRow[] nc = dtMovs.Select("setCod = 'C'");
-                        foreach (DataRow nc1 in nc) cdB += string.IsNullOrEmpty(cdB) ? string.Format("{0}", nc1["nCta"]) : string.Format(",{0}", nc1["nCta"]);
-                        cdB = string.IsNullOrEmpty(cdB) ? "-1" : cdB;
-                        cHVA = true;
+                        DataRow[] renglonesC = dtMovs.Select("setCod = 'C'");
+                        foreach (DataRow renglonC in renglonesC) cuentasC += string.IsNullOrEmpty(cuentasC) ? string.Format("{0}", renglonC["nCta"]) : string.Format(",{0}", renglonC["nCta"]);
+                        cuentasC = string.IsNullOrEmpty(cuentasC) ? "-1" : cuentasC;
+                        cuentasLeidas = true;
                     }
 
                     if (dtMovs != null && dtMovs.Rows.Count > 0)
@@ -203,35 +203,33 @@ namespace SDKCon
                         foreach (DataRow dDoc in dtDocs.Rows)
                         {
                             sqlQuery = "BRAMENEX_PedimentosDet PedimentosDet Left Join COMERCIAL_CONTROL_COMPLETO.dbo.MovtosInv E on PedimentosDet.OPEOFER = E.Numero and PedimentosDet.opecanoc = E.Cancelado";
-                            sqlQuery2 = "PedimentosDet.*, case when PedimentosDet.nCta in (" + cdB + ") then 1 else 0 end Cuenta, '' Procesado, '' IdMov";
+                            sqlQuery2 = "PedimentosDet.*, case when PedimentosDet.nCta in (" + cuentasC + ") then 1 else 0 end Cuenta, '' Procesado, '' IdMov";
                             sqlQuery3 = "PedimentosDet.FACPROVEE = '" + dDoc["Codigo"].ToString() + "' and PedimentosDet.idPedimento = " + idPedimento + " and PedimentosDet.cso = 0";
                             dtMovsPedimento = clsFunSQL.MSSQLgetSelectQueryDT(sqlQuery, sqlQuery2, sqlQuery3, conMSSQL);
                             if (dtMovsPedimento != null && dtMovsPedimento.Rows.Count > 0)
                             {
-                                foreach (DataRow dPd1 in dtMovsPedimento.Rows)
+                                foreach (DataRow movPedimento in dtMovsPedimento.Rows)
                                 {
-                                    foreach (DataRow dPr1 in dtMovs.Rows)
+                                    foreach (DataRow movProveedor in dtMovs.Rows)
                                     {
-                                        if (dPd1["FACPROVEE"].ToString().Equals(dPr1["Codigo"].ToString()) && dPd1["nCta"].ToString().Equals(dPr1["nCta"].ToString()))
+                                        if (movPedimento["FACPROVEE"].ToString().Equals(movProveedor["Codigo"].ToString()) && movPedimento["nCta"].ToString().Equals(movProveedor["nCta"].ToString()))
                                         {
-                                            string tip = dPr1["MonedaDefault"].ToString();
-                                            if (tip == "0(MN)" || tip == "23(Pesos Bas Inm.)" || tip == "Canasta Básica Pesos" || tip == "COP")
+                                            string moneda = movProveedor["MonedaDefault"].ToString();
+                                            if (moneda == "0(MN)" || moneda == "23(Pesos Bas Inm.)" || moneda == "Canasta Básica Pesos" || moneda == "COP")
                                             {
-                                                iMveVal = Convert.ToDouble(dPd1["Precio"]);
-                                                iMveCant = Convert.ToDouble(dPd1["Cantidad"]);
-                                                dPedTotVal = Convert.ToDouble(dPd1["ValorTotal"]);
-                                                iCvt = Convert.ToDouble(dPr1["PorcIncremento"]);
+                                                precio = Convert.ToDouble(movPedimento["Precio"]);
+                                                cantidad = Convert.ToDouble(movPedimento["Cantidad"]);
+                                                valorTotal = Convert.ToDouble(movPedimento["ValorTotal"]);
+                                                porcIncremento = Convert.ToDouble(movProveedor["PorcIncremento"]);
 
-                                                double totI1, totI2, totI3;
-                                                double TIncActual = 0;
-                                                totI1 = iMveVal * iMveCant;
-                                                totI2 = totI1 / dPedTotVal;
-                                                totI3 = totI2 * tipoCambio / iMveCant;
-                                                TIncActual = iMveVal * (1 + iCvt / 100);
-                                                iMveVal = TIncActual;
-                                                dPd1["Precio"] = iMveVal + totI3;
+                                                double importe, proporcion, cargoUnitario;
+                                                importe = precio * cantidad;
+                                                proporcion = importe / valorTotal;
+                                                cargoUnitario = proporcion * tipoCambio / cantidad;
+                                                precio = precio * (1 + porcIncremento / 100);
+                                                movPedimento["Precio"] = precio + cargoUnitario;
                                             }
-                                            dPd1["Precio"] = (Convert.ToDouble(dPd1["Precio"]) + Convert.ToDouble(dPr1["CostoAdicional"])).ToString("F2");
+                                            movPedimento["Precio"] = (Convert.ToDouble(movPedimento["Precio"]) + Convert.ToDouble(movProveedor["CostoAdicional"])).ToString("F2");
                                         }
                                     }
                                 }
@@ -328,8 +326,8 @@ namespace SDKCon
             int idDocumento = 0;
             int idMovimiento = 0;
             bool huboError = false;
-            string cantDecimales = "";
-            string ress = "";
+            string aduana = "";
+            string numeroPedimento = "";
             double folio = 0;
             string serie = "";
             double idDocSaldar = 0;
@@ -342,30 +340,30 @@ namespace SDKCon
             if (proceso.Equals(""))
             {
                 idDocsProcesados = idDocsProcesados + idDocumento.ToString() + ", ";
-                ress = clsFunSQL.MSSQLgetSelectQueryString("BRAMENEX_Pedimentos", "Cossib", "Id = " + dtMov.Rows[0]["Fuente"].ToString(), conMSSQL);
-                cantDecimales = int.Parse(ress.Substring(3, 2)).ToString();
-                ress = ress.Replace("(Pesos Bas Inm.)", "(Pesos Bas Inm.)");
-                foreach (DataRow dPd1 in dtMov.Rows)
+                numeroPedimento = clsFunSQL.MSSQLgetSelectQueryString("BRAMENEX_Pedimentos", "Cossib", "Id = " + dtMov.Rows[0]["Fuente"].ToString(), conMSSQL);
+                aduana = int.Parse(numeroPedimento.Substring(3, 2)).ToString();
+                numeroPedimento = numeroPedimento.Replace("(Pesos Bas Inm.)", "(Pesos Bas Inm.)");
+                foreach (DataRow movPedimento in dtMov.Rows)
                 {
-                    proceso = clsCom.agregarMovimiento(numMovimiento, idDocumento, dPd1["Codart"].ToString(), dPd1["Almacen"].ToString(), Convert.ToDouble(dPd1["Cantidad"]), Convert.ToDouble(dPd1["Precio"]), tipoCambio, cantDecimales, ress, fecha, ref idMovimiento, SinPedimento);
+                    proceso = clsCom.agregarMovimiento(numMovimiento, idDocumento, movPedimento["Codart"].ToString(), movPedimento["Almacen"].ToString(), Convert.ToDouble(movPedimento["Cantidad"]), Convert.ToDouble(movPedimento["Precio"]), tipoCambio, aduana, numeroPedimento, fecha, ref idMovimiento, SinPedimento);
                     if (proceso.Equals(""))
                     {
                         numMovimiento++;
-                        dPd1["Procesado"] = "OK";
-                        dPd1["IdMov"] = idMovimiento.ToString();
+                        movPedimento["Procesado"] = "OK";
+                        movPedimento["IdMov"] = idMovimiento.ToString();
                     }
                     else
                     {
-                        proceso = clsCom.agregarMovimiento(numMovimiento, idDocumento, dPd1["Codart"].ToString(), dPd1["Almacen"].ToString(), Convert.ToDouble(dPd1["Cantidad"]), Convert.ToDouble(dPd1["Precio"]), tipoCambio, cantDecimales, ress, fecha, ref idMovimiento, SinPedimento);
+                        proceso = clsCom.agregarMovimiento(numMovimiento, idDocumento, movPedimento["Codart"].ToString(), movPedimento["Almacen"].ToString(), Convert.ToDouble(movPedimento["Cantidad"]), Convert.ToDouble(movPedimento["Precio"]), tipoCambio, aduana, numeroPedimento, fecha, ref idMovimiento, SinPedimento);
                         if (proceso.Equals(""))
                         {
                             numMovimiento++;
-                            dPd1["Procesado"] = "OK";
-                            dPd1["IdMov"] = idMovimiento.ToString();
+                            movPedimento["Procesado"] = "OK";
+                            movPedimento["IdMov"] = idMovimiento.ToString();
                         }
                         else
                         {
-                            MessageBox.Show(proceso + " -- " + dPd1["Codart"].ToString());
+                            MessageBox.Show(proceso + " -- " + movPedimento["Codart"].ToString());
                             huboError = true;
                             break;
                         }
@@ -373,22 +371,22 @@ namespace SDKCon
                 }
                 if (!huboError)
                 {
-                    string aa;
-                    foreach (DataRow dPd1 in dtMov.Rows)
+                    string respuesta;
+                    foreach (DataRow movPedimento in dtMov.Rows)
                     {
-                        if (dPd1["Procesado"].ToString().Equals("OK"))
+                        if (movPedimento["Procesado"].ToString().Equals("OK"))
                         {
-                            clsFunSQL.MSSQLsetUpdateQuery("BRAMENEX_Facturas", "Cantidad_Procesada = (" + dPd1["Cantidad"].ToString() + ")", "idFac = " + dPd1["FACPROVEE"].ToString(), conCESA);
-                            clsFunSQL.MSSQLsetUpdateQuery("BRAMENEX_PedimentosDet", "Cantidad_Procesada = (" + dPd1["Cantidad"].ToString() + ")", "idFac = " + dPd1["FACPROVEE"].ToString() + " and idFol = " + dPd1["nCta"].ToString(), conCESA);
-                            clsFunSQL.MSSQLsetUpdateQuery("BRAMENEX_PedimentosDet", "Cuenta_Comercial = " + dPd1["nCta"].ToString(), "idFac = " + idDocumento.ToString() + " and idFol = " + dPd1["IdMov"].ToString(), conCESA);
+                            clsFunSQL.MSSQLsetUpdateQuery("BRAMENEX_Facturas", "Cantidad_Procesada = (" + movPedimento["Cantidad"].ToString() + ")", "idFac = " + movPedimento["FACPROVEE"].ToString(), conCESA);
+                            clsFunSQL.MSSQLsetUpdateQuery("BRAMENEX_PedimentosDet", "Cantidad_Procesada = (" + movPedimento["Cantidad"].ToString() + ")", "idFac = " + movPedimento["FACPROVEE"].ToString() + " and idFol = " + movPedimento["nCta"].ToString(), conCESA);
+                            clsFunSQL.MSSQLsetUpdateQuery("BRAMENEX_PedimentosDet", "Cuenta_Comercial = " + movPedimento["nCta"].ToString(), "idFac = " + idDocumento.ToString() + " and idFol = " + movPedimento["IdMov"].ToString(), conCESA);
                         }
                     }
-                    aa = clsFunSQL.MSSQLgetSelectQueryString("BRAMENEX_Facturas", "IdDocumento", string.Format("IdCompra = {0}", idCompra), conMSSQL);
-                    idDocSaldar = aa.Equals("") ? 0 : Convert.ToDouble(aa);
-                    aa = clsCom.SALDAR_Compra(idDocSaldar, numMoneda, fecha, serie, folio, codigoConcepto, codCtvProv, tipoCambio);
-                    if (aa.Trim().Length > 0)
+                    respuesta = clsFunSQL.MSSQLgetSelectQueryString("BRAMENEX_Facturas", "IdDocumento", string.Format("IdCompra = {0}", idCompra), conMSSQL);
+                    idDocSaldar = respuesta.Equals("") ? 0 : Convert.ToDouble(respuesta);
+                    respuesta = clsCom.SALDAR_Compra(idDocSaldar, numMoneda, fecha, serie, folio, codigoConcepto, codCtvProv, tipoCambio);
+                    if (respuesta.Trim().Length > 0)
                     {
-                        MessageBox.Show(string.Format("No se ha saldado el movimiento {0} \n Error: {1}", folio, aa), "ControlAduanal", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(string.Format("No se ha saldado el movimiento {0} \n Error: {1}", folio, respuesta), "ControlAduanal", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
                 else
@@ -521,13 +519,13 @@ namespace SDKCon
             return true;
         }
 
-        private string tomarEmpresa(SqlConnection conTE, string idEmpresa)
+        private string tomarEmpresa(SqlConnection conexion, string idEmpresa)
         {
-            string empresa = clsFunSQL.MSSQLgetSelectQueryString("BRAMENEX_Config_Empresa", "Ruta_Empresa_Comercial", "Empresa_ID = " + idEmpresa, conTE);
+            string empresa = clsFunSQL.MSSQLgetSelectQueryString("BRAMENEX_Config_Empresa", "Ruta_Empresa_Comercial", "Empresa_ID = " + idEmpresa, conexion);
             if (empresa != null && !empresa.Equals(""))
             {
-                string[] vec = empresa.Split('\\');
-                empresa = vec[vec.Length - 1];
+                string[] partes = empresa.Split('\\');
+                empresa = partes[partes.Length - 1];
             }
             else
             {
