@@ -75,7 +75,7 @@ namespace SDKCon
 
             infoDoc.aTipoCambio = tipoCambio;   //se guarda el tipo de cambio
             infoDoc.aNumMoneda = numMoneda;     //se guarda la moneda
-            infoDoc.aImporte = Convert.ToDouble(0);//se guarda el importe en la moneda seleccionada
+            infoDoc.aImporte = 0;//se guarda el importe en la moneda seleccionada
             infoDoc.aCodigoCteProv = codCteProv; //se guarda el código de proveedor
 
             resultado = SDKC.fSiguienteFolio(conceptoDoc, serie, ref folio);//este método recibe como parametro de entrada el código de concepto
@@ -120,7 +120,7 @@ namespace SDKCon
 
         //Método para agregar movimientos a un Documento
         public String agregarMovimiento(int Consecutivo, int idDoc, String codigoProd, string codAlmacen,
-            double unidades, double precio, double tipoCambio, String aduana, string pedimento, string fechaPed, ref int idMov, Boolean SP) { //Regresa la cadena con el error exacto de la operación y en caso de que no haya ningún error regresa una cadena vacía
+            double unidades, double precio, double tipoCambio, String aduana, string pedimento, string fechaPed, ref int idMov, Boolean sinPedimento) { //Regresa la cadena con el error exacto de la operación y en caso de que no haya ningún error regresa una cadena vacía
             int resultado = 0, idMovimiento = 0;
             String auxiliar = "";
             StringBuilder error = null;
@@ -139,7 +139,7 @@ namespace SDKCon
             //Llena los campos del movimientos
             movimiento.aPrecio = precio;    //Campo obligatorio
 
-            if (SP)
+            if (sinPedimento)
             {
                 movimiento.aUnidades = unidades; //Campo obligatorio
             }
@@ -147,7 +147,7 @@ namespace SDKCon
             resultado = SDKC.fAltaMovimiento(idDoc, ref idMovimiento, ref movimiento); //se utiliza este método para guardar la información 
                                                                                        //con la que se ha ido llenando la estructura
 
-            if (!SP)
+            if (!sinPedimento)
             {
                 if (resultado != 0)
                 {
@@ -259,14 +259,11 @@ namespace SDKCon
                     if (resultado == 0)
                     {
                         //Saldar Compra y Recibo
-                        String FechaSaldar;
-                        FechaSaldar = fecha;
-
                         documentoAbono.aCodConcepto = conceptoCompra.Trim();          //Coincide con alguno en tabla concepto
                         documentoAbono.aSerie = serieCompra;            //Debe de coincidir con el código asignado en tabla
                         documentoAbono.aFolio = folioCompra;
 
-                        resultado = SDKC.fSaldarDocumento(ref documentoAbono, ref documentoCargo, importe, IDMoneda, FechaSaldar);
+                        resultado = SDKC.fSaldarDocumento(ref documentoAbono, ref documentoCargo, importe, IDMoneda, fecha);
                         if (resultado != 0) //Hubo un error al saldar los documentos
                         {
                             error = SDKC.rError(resultado);

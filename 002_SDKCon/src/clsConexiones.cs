@@ -53,7 +53,7 @@ namespace SDKCon
                     conMSSQL.ConnectionString = cadenaConexion;
                     conMSSQL.Open();
 
-                    return conMSSQL; ;
+                    return conMSSQL;
                 }
                 catch (Exception) //Caso posible:  > No se pudo abrir la conexión
                 {

@@ -77,7 +77,7 @@ namespace SDKCon //clase que contiene las funciones del sdk
             object variableRutaINT = llaveParaVariableRutaINT?.GetValue("InstallLocation"); //obtiene
             llaveParaVariableRutaINT?.Close();
             if (variableRutaINT == null) return false; //el SDK no está instalado
-            Int64 valor = SDKC.SetCurrentDirectory(variableRutaINT.ToString());//Pone el directorio actual
+            SDKC.SetCurrentDirectory(variableRutaINT.ToString());//Pone el directorio actual
             error = setNombrePaq(name); 
             return error;
         }

@@ -203,7 +203,7 @@ namespace SDKCon
             try
             {
                 SqlCommand sqlc = new SqlCommand(consulta, conexion);
-                sqlc.Parameters.AddWithValue("@tabla", (object)tabla ?? "");
+                sqlc.Parameters.AddWithValue("@tabla", tabla ?? "");
                 SqlDataReader reader;
                 reader = sqlc.ExecuteReader();
                 if (reader.Read())
