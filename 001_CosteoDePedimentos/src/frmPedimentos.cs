@@ -716,7 +716,7 @@ namespace CosteoDePedimentos
             this.txtObservaciones.Text = dtInfoPedimento.Rows[0][11].ToString();
             // The Procesado value is compared with the text "True", which is how a bit column
             // prints through ToString.
-            this.boolProcesado = dtInfoPedimento.Rows[0][12].ToString().Equals("True") ? true : false;
+            this.boolProcesado = dtInfoPedimento.Rows[0][12].ToString().Equals("True");
         }
 
         /// <summary>
@@ -948,9 +948,9 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtDTA_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Character 8 is backspace. It is always let through so the user can delete digits
+            // Backspace is always let through so the user can delete digits
             // even when the decimal limit has been reached.
-            if (e.KeyChar == 8)
+            if (e.KeyChar == (char)Keys.Back)
             {
                 e.Handled = false;
             }
@@ -975,7 +975,7 @@ namespace CosteoDePedimentos
                     if (e.KeyChar >= '0' && e.KeyChar <= '9')
                     e.Handled = false;
                 else if (e.KeyChar == '.')
-                    e.Handled = puntoActivo ? true : false;
+                    e.Handled = puntoActivo;
                 else
                     e.Handled = true;
             }
@@ -1007,7 +1007,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtPRV_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 8)
+            if (e.KeyChar == (char)Keys.Back)
             {
                 e.Handled = false;
             }
@@ -1029,7 +1029,7 @@ namespace CosteoDePedimentos
                     if (e.KeyChar >= '0' && e.KeyChar <= '9')
                     e.Handled = false;
                 else if (e.KeyChar == '.')
-                    e.Handled = puntoActivo ? true : false;
+                    e.Handled = puntoActivo;
                 else
                     e.Handled = true;
             }
@@ -1059,7 +1059,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtIGI_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 8)
+            if (e.KeyChar == (char)Keys.Back)
             {
                 e.Handled = false;
             }
@@ -1081,7 +1081,7 @@ namespace CosteoDePedimentos
                     if (e.KeyChar >= '0' && e.KeyChar <= '9')
                     e.Handled = false;
                 else if (e.KeyChar == '.')
-                    e.Handled = puntoActivo ? true : false;
+                    e.Handled = puntoActivo;
                 else
                     e.Handled = true;
             }
@@ -1111,7 +1111,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtIEPS_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 8)
+            if (e.KeyChar == (char)Keys.Back)
             {
                 e.Handled = false;
             }
@@ -1133,7 +1133,7 @@ namespace CosteoDePedimentos
                     if (e.KeyChar >= '0' && e.KeyChar <= '9')
                     e.Handled = false;
                 else if (e.KeyChar == '.')
-                    e.Handled = puntoActivo ? true : false;
+                    e.Handled = puntoActivo;
                 else
                     e.Handled = true;
             }
@@ -1163,7 +1163,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtIVA_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 8)
+            if (e.KeyChar == (char)Keys.Back)
             {
                 e.Handled = false;
             }
@@ -1185,7 +1185,7 @@ namespace CosteoDePedimentos
                     if (e.KeyChar >= '0' && e.KeyChar <= '9')
                     e.Handled = false;
                 else if (e.KeyChar == '.')
-                    e.Handled = puntoActivo ? true : false;
+                    e.Handled = puntoActivo;
                 else
                     e.Handled = true;
             }
@@ -1215,7 +1215,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtShipper_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 8)
+            if (e.KeyChar == (char)Keys.Back)
             {
                 e.Handled = false;
             }
@@ -1237,7 +1237,7 @@ namespace CosteoDePedimentos
                     if (e.KeyChar >= '0' && e.KeyChar <= '9')
                     e.Handled = false;
                 else if (e.KeyChar == '.')
-                    e.Handled = puntoActivo ? true : false;
+                    e.Handled = puntoActivo;
                 else
                     e.Handled = true;
             }
@@ -1267,7 +1267,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtHonorarios_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 8)
+            if (e.KeyChar == (char)Keys.Back)
             {
                 e.Handled = false;
             }
@@ -1289,7 +1289,7 @@ namespace CosteoDePedimentos
                     if (e.KeyChar >= '0' && e.KeyChar <= '9')
                     e.Handled = false;
                 else if (e.KeyChar == '.')
-                    e.Handled = puntoActivo ? true : false;
+                    e.Handled = puntoActivo;
                 else
                     e.Handled = true;
             }
@@ -1319,7 +1319,7 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void txtManiobras_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 8)
+            if (e.KeyChar == (char)Keys.Back)
             {
                 e.Handled = false;
             }
@@ -1341,7 +1341,7 @@ namespace CosteoDePedimentos
                     if (e.KeyChar >= '0' && e.KeyChar <= '9')
                     e.Handled = false;
                 else if (e.KeyChar == '.')
-                    e.Handled = puntoActivo ? true : false;
+                    e.Handled = puntoActivo;
                 else
                     e.Handled = true;
             }
@@ -1376,12 +1376,12 @@ namespace CosteoDePedimentos
                 // A key is accepted only if the current text with that key added still parses as a
                 // double under the current culture. Backspace fails that parse, so it is let
                 // through in the catch block.
-                double testDouble = double.Parse(this.txtTipoCambio.Text + Convert.ToChar(e.KeyChar).ToString());
+                double.Parse(this.txtTipoCambio.Text + e.KeyChar.ToString());
                 e.Handled = false;
             }
             catch (Exception)
             {
-                if (e.KeyChar == 8)
+                if (e.KeyChar == (char)Keys.Back)
                 {
                     e.Handled = false;
                 }
@@ -1514,8 +1514,8 @@ namespace CosteoDePedimentos
         /// <param name="e">Parámetros de la señal.</param>
         private void toolTxtCampoBuscar_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Character 13 is Enter, which runs the same search as the search button.
-            if (e.KeyChar == 13)
+            // Enter runs the same search as the search button.
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 this.toolBtnBuscar_Click(sender, e);
             }
@@ -1736,7 +1736,7 @@ namespace CosteoDePedimentos
                 {
                     try
                     {
-                        int prova = int.Parse(bloque);
+                        int.Parse(bloque);
                         continue;
                     }
                     catch (Exception)

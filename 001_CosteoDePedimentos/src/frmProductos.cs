@@ -509,8 +509,8 @@ namespace CosteoDePedimentos
                     }
                 }
                 //Numero
-                if (e.KeyChar >= 48 && e.KeyChar <= 57) e.Handled = false;
-                else if (e.KeyChar == 46) e.Handled = (flag) ? true : false;
+                if (e.KeyChar >= '0' && e.KeyChar <= '9') e.Handled = false;
+                else if (e.KeyChar == '.') e.Handled = flag;
                 else e.Handled = true;
             }
         }
@@ -581,8 +581,8 @@ namespace CosteoDePedimentos
                     }
                 }
                 //Numero
-                if (e.KeyChar >= 48 && e.KeyChar <= 57) e.Handled = false;
-                else if (e.KeyChar == 46) e.Handled = (flag) ? true : false;
+                if (e.KeyChar >= '0' && e.KeyChar <= '9') e.Handled = false;
+                else if (e.KeyChar == '.') e.Handled = flag;
                 else e.Handled = true;
             }
         }
@@ -612,8 +612,8 @@ namespace CosteoDePedimentos
                     }
                 }
                 //Numero
-                if (e.KeyChar >= 48 && e.KeyChar <= 57) e.Handled = false;
-                else if (e.KeyChar == 46) e.Handled = (flag) ? true : false;
+                if (e.KeyChar >= '0' && e.KeyChar <= '9') e.Handled = false;
+                else if (e.KeyChar == '.') e.Handled = flag;
                 else e.Handled = true;
             }
         }
@@ -643,8 +643,8 @@ namespace CosteoDePedimentos
                     }
                 }
                 //Numero
-                if (e.KeyChar >= 48 && e.KeyChar <= 57) e.Handled = false;
-                else if (e.KeyChar == 46) e.Handled = (flag) ? true : false;
+                if (e.KeyChar >= '0' && e.KeyChar <= '9') e.Handled = false;
+                else if (e.KeyChar == '.') e.Handled = flag;
                 else e.Handled = true;
             }
         }
@@ -674,8 +674,8 @@ namespace CosteoDePedimentos
                     }
                 }
                 //Numero
-                if (e.KeyChar >= 48 && e.KeyChar <= 57) e.Handled = false;
-                else if (e.KeyChar == 46) e.Handled = (flag) ? true : false;
+                if (e.KeyChar >= '0' && e.KeyChar <= '9') e.Handled = false;
+                else if (e.KeyChar == '.') e.Handled = flag;
                 else e.Handled = true;
             }
         }
@@ -705,8 +705,8 @@ namespace CosteoDePedimentos
                     }
                 }
                 //Numero
-                if (e.KeyChar >= 48 && e.KeyChar <= 57) e.Handled = false;
-                else if (e.KeyChar == 46) e.Handled = (flag) ? true : false;
+                if (e.KeyChar >= '0' && e.KeyChar <= '9') e.Handled = false;
+                else if (e.KeyChar == '.') e.Handled = flag;
                 else e.Handled = true;
             }
         }

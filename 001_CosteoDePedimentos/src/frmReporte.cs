@@ -233,8 +233,8 @@ namespace CosteoDePedimentos
 
         private void toolTxtCampoBuscar_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Character 13 is Enter, letting the search run from the text box without the button.
-            if (e.KeyChar == 13)
+            // Enter lets the search run from the text box without the button.
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 this.toolBtnBuscar_Click(sender, e);
             }

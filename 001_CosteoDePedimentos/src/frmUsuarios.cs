@@ -385,7 +385,7 @@ namespace CosteoDePedimentos
 
         private void toolTxtCampoBuscar_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
                 toolBtnBuscar_Click(sender, e);
         }
 
