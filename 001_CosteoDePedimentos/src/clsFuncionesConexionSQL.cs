@@ -231,15 +231,15 @@ namespace CosteoDePedimentos
             try {
                 
                 // Obtenemos el directorio en donde esta la aplicacion (.exe y .config).
-                string directorioEmpleados = Path.GetDirectoryName(Application.ExecutablePath) + @"\BDConection.ini";
+                string rutaArchivo = Path.GetDirectoryName(Application.ExecutablePath) + @"\BDConection.ini";
 
                 // Deleting first means a failure partway through writing leaves a partial or
                 // missing file, with no earlier copy kept.
-                if (File.Exists(directorioEmpleados)) {
-                    File.Delete(directorioEmpleados);
+                if (File.Exists(rutaArchivo)) {
+                    File.Delete(rutaArchivo);
                 }
-                if (!File.Exists(directorioEmpleados)) {
-                    using (StreamWriter sw = File.CreateText(directorioEmpleados)) {
+                if (!File.Exists(rutaArchivo)) {
+                    using (StreamWriter sw = File.CreateText(rutaArchivo)) {
                         sw.WriteLine("serverName=\"" + servidor + "\";");
                         sw.WriteLine("serverUser=\"" + usuario + "\";");
                         sw.WriteLine("serverPassword=\"" + password + "\";");
@@ -273,12 +273,12 @@ namespace CosteoDePedimentos
         {
         try {
                 // Obtenemos el directorio en donde esta la aplicacion (.exe y .config).
-                string directorioEmpleados = Path.GetDirectoryName(Application.ExecutablePath) + @"\BDConection.ini";
+                string rutaArchivo = Path.GetDirectoryName(Application.ExecutablePath) + @"\BDConection.ini";
 
-                if (File.Exists(directorioEmpleados)) {
-                    string[] lines = File.ReadAllLines(directorioEmpleados);
+                if (File.Exists(rutaArchivo)) {
+                    string[] lines = File.ReadAllLines(rutaArchivo);
                     lines[3] = "bdEmpresa=\"" + bd + "\";";
-                    File.WriteAllLines(directorioEmpleados, lines);
+                    File.WriteAllLines(rutaArchivo, lines);
                 }
             }
             catch (Exception ex) {

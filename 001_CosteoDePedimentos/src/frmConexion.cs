@@ -8,8 +8,8 @@ namespace CosteoDePedimentos
     {
         clsFuncionesConexionSQL funcSQL;
 
-        string[] arregloA;
-        string[] arregloB;
+        string[] accesoServidor;
+        string[] accesoComercialContabilidad;
 
         public frmConexion()
         {
@@ -51,28 +51,28 @@ namespace CosteoDePedimentos
             String dirArchivo = Path.GetDirectoryName(Application.ExecutablePath) + "\\accesoD.txt";
             if (File.Exists(dirArchivo))
             {
-                arregloA = new string[4];
-                arregloB = new string[4];
+                accesoServidor = new string[4];
+                accesoComercialContabilidad = new string[4];
 
                 // Both calls replace the arrays made above. The accounting fields read index 3 of
                 // the second array, so it must hold at least four entries.
-                arregloA = funcSQL.getArchivoAccesoArreglo();
-                arregloB = funcSQL.getParametrosComercialContabilidad();
+                accesoServidor = funcSQL.getArchivoAccesoArreglo();
+                accesoComercialContabilidad = funcSQL.getParametrosComercialContabilidad();
 
-                if (arregloA != null)
+                if (accesoServidor != null)
                 {
-                    txtServidor.Text = arregloA[0];
-                    txtUsuario.Text = arregloA[1];
-                    txtContrasena.Text = arregloA[2];
+                    txtServidor.Text = accesoServidor[0];
+                    txtUsuario.Text = accesoServidor[1];
+                    txtContrasena.Text = accesoServidor[2];
                 }
 
-                if (arregloB != null)
+                if (accesoComercialContabilidad != null)
                 {
-                    txtUsuCom.Text = arregloB[0];
-                    txtConCom.Text = arregloB[1];
+                    txtUsuCom.Text = accesoComercialContabilidad[0];
+                    txtConCom.Text = accesoComercialContabilidad[1];
 
-                    txtUsuCon.Text = arregloB[2];
-                    txtConCon.Text = arregloB[3];
+                    txtUsuCon.Text = accesoComercialContabilidad[2];
+                    txtConCon.Text = accesoComercialContabilidad[3];
                 }
             }
         }
@@ -127,10 +127,6 @@ namespace CosteoDePedimentos
             if (txtServidor.Text.Trim().Length > 0 && txtUsuario.Text.Trim().Length > 0 && txtContrasena.Text.Trim().Length > 0
                 && txtUsuCom.Text.Trim().Length > 0 && txtUsuCon.Text.Trim().Length > 0)
             {
-                // A local instance is used to save, which hides the field set up in the
-                // constructor.
-                clsFuncionesConexionSQL funcSQL = new clsFuncionesConexionSQL();
-
                 funcSQL.setParametrosConexionSistema(txtServidor.Text, txtUsuario.Text, txtContrasena.Text, txtUsuCom.Text, txtConCom.Text, txtUsuCon.Text, txtConCon.Text);
 
                 MessageBox.Show("Se guardó la configuración de conexión.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -226,7 +226,6 @@ namespace CosteoDePedimentos
             string tabla = "";
             string condicion = "";
             string ordenDesc = "";
-            clsFuncionesConexionSQL objFuncionesConexionSQL = new clsFuncionesConexionSQL();
             System.Data.SqlClient.SqlConnection conexionHayFactura = objFuncionesConexionSQL.doConexionSQL("");
             clsFuncionesSQL objFuncionesSQL = new clsFuncionesSQL();
 

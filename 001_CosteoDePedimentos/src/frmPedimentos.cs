@@ -1597,16 +1597,16 @@ namespace CosteoDePedimentos
                 else if (this.selectDGV2 && this.dgFacturasAsignadas.Rows.Count > 0)
                 {
                     string infoFiltro = "";
-                    string facturasTest = "";
+                    string idFacturas = "";
                     DataTable dtDoc;
 
                     foreach (DataGridViewRow drr in this.dgFacturasAsignadas.Rows)
                     {
                         // This builds the comma-separated id list used in the IN clause.
-                        facturasTest = facturasTest + drr.Cells[0].Value.ToString() + ",";
+                        idFacturas = idFacturas + drr.Cells[0].Value.ToString() + ",";
                     }
 
-                    facturasTest = facturasTest.Substring(0, facturasTest.Length - 1);
+                    idFacturas = idFacturas.Substring(0, idFacturas.Length - 1);
                     // Processed movements are limited to this declaration through the pedimento
                     // join. The estimate view does not filter by declaration and also includes
                     // process 13.
@@ -1619,7 +1619,7 @@ namespace CosteoDePedimentos
                             "left join NumeroParte np on np.IdProducto=p.idProducto " +
                             "left join PedimentoXNP pnp on pnp.idPedimento = pp.idPedimento and pnp.numeroParte = np.numeroParte "
                             , "uu.Unidad as UMC, uu.Decimales as UMC1, np.NumeroParte, p.clase3,mdc.DesFactor as varDesImportFactor, md.value3 as ADI, mdc.Peso as PesoMercancia, u.Unidad as UMT, u.Decimales as UMC2, md.valor2 as Movimiento, pp.NPedimento as Pedimento, np.ClavePedimentoDTA, np.ClavePedimentoIGI, pnp.FraccionArancelariaIGI, pnp.UMComercializacionIGI,pnp.fraccionArancelaria, pnp.Arancel, pnp.AdValorem, pnp.TasaADV, pnp.DIGI, pnp.ISAN, pnp.Arancel, pnp.Super,pnp.CuotaIvaIeps, mdc.Unidad1 as 'U/MTFIxed', mdc.CantUMP as 'CantUMTFIXED', mdc.costFab as 'Unitario', mdc.costo as 'Total',mdc.val_Aduana as 'ValorAduana',md.dateStamp AS 'Fecha Compra', O.Nombre AS 'Organización', md.documento as 'Factura', 'Procesado' AS Estado ",
-                            "mdc.idProceso in (1,15) AND md.idDocumento IN (" + facturasTest + ") AND pp.idPedimento = " + this.idPedimento.ToString() + " order by mdc.valor1 desc"
+                            "mdc.idProceso in (1,15) AND md.idDocumento IN (" + idFacturas + ") AND pp.idPedimento = " + this.idPedimento.ToString() + " order by mdc.valor1 desc"
                             , conexion);
                     }
                     else
@@ -1632,7 +1632,7 @@ namespace CosteoDePedimentos
                                               "uu.Unidad as UMC, uu.Decimales as UMC1, mdc.DesFactor as varDesImportFactor, md.value3 as ADI, mdc.Peso as PesoMercancia, u.Unidad as UMT, u.Decimales as UMC2, md.valor2 as Movimiento, " +
                                               "mdc.Unidad1 as 'U/MTFIxed', mdc.CantUMP as 'CantUMTFIXED', mdc.costFab as 'Unitario', mdc.costRep as 'Total',mdc.val_Aduana as 'ValorAduana',md.dateStamp AS 'Fecha Compra', " +
                                               "O.Nombre AS 'Organización', md.documento as 'Factura', 'Por Procesar' AS Estado ", "mdc.idProceso in (1,13,15) AND md.idDocumento IN (" +
-                                              facturasTest + ") order by mdc.valor1 desc", conexion);
+                                              idFacturas + ") order by mdc.valor1 desc", conexion);
                     }
 
                     if (dtDoc != null && dtDoc.Rows.Count > 0)
@@ -1865,27 +1865,27 @@ namespace CosteoDePedimentos
         /// <returns>True si se creo la compra, false si algo salio mal.</returns>
         private bool crearCompra(string idOCs, SqlConnection conCC)
         {
-            string valorMetodo = "", exeP = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+            string valorMetodo = "", directorioEXE = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
             // When the program is missing, only a warning is shown. The flag is still read below,
             // so the result then depends on whatever the table already holds.
-            if (File.Exists(exeP + @"\movPed.exe"))
+            if (File.Exists(directorioEXE + @"\movPed.exe"))
             {
                 // The arguments are the declaration id, then the comma-separated invoice ids, then
                 // the date as eight digits in yyyyMMdd form. For id 7 with invoices 12 and 15 this
                 // gives "7 12,15 " followed by the date. The id list has no spaces, so the program
                 // receives it as a single argument.
                 valorMetodo = this.idPedimento.ToString() + " " + idOCs + " " + this.FechaP;
-                ProcessStartInfo psRD2D = new ProcessStartInfo(exeP + @"\movPed.exe");
-                psRD2D.Arguments = valorMetodo;
-                psRD2D.CreateNoWindow = false;
-                psRD2D.WorkingDirectory = System.Windows.Forms.Application.StartupPath;
-                Process testP = new Process();
-                testP.StartInfo = psRD2D;
-                testP.Start();
+                ProcessStartInfo infoProceso = new ProcessStartInfo(directorioEXE + @"\movPed.exe");
+                infoProceso.Arguments = valorMetodo;
+                infoProceso.CreateNoWindow = false;
+                infoProceso.WorkingDirectory = System.Windows.Forms.Application.StartupPath;
+                Process procesoCosteo = new Process();
+                procesoCosteo.StartInfo = infoProceso;
+                procesoCosteo.Start();
                 // This blocks the UI thread until the costing program exits, so the form stays
                 // unresponsive while it runs.
-                testP.WaitForExit();
-                testP.Dispose();
+                procesoCosteo.WaitForExit();
+                procesoCosteo.Dispose();
             }
             else
             {

@@ -262,16 +262,16 @@ namespace CosteoDePedimentos
 
                 char delimitadorC = '|';
 
-                string[] desgloseEmpresa = desgloce.Split(delimitadorC);
+                string[] desgloseUsuario = desgloce.Split(delimitadorC);
 
-                for (int i = 1; i < desgloseEmpresa.Length - 1; i++)// condiciones que permite colocar en el lugar correcto los campos
+                for (int i = 1; i < desgloseUsuario.Length - 1; i++)// condiciones que permite colocar en el lugar correcto los campos
                 {
-                    if (i == 2) txtNombreUsuario.Text = desgloseEmpresa[i];
-                    if (i == 3) txtUsuario.Text = desgloseEmpresa[i];
+                    if (i == 2) txtNombreUsuario.Text = desgloseUsuario[i];
+                    if (i == 3) txtUsuario.Text = desgloseUsuario[i];
                     if (i == 4)
                     {
-                        txtPassword.Text = desgloseEmpresa[i];
-                        txtConfirmarPassword.Text = desgloseEmpresa[i];
+                        txtPassword.Text = desgloseUsuario[i];
+                        txtConfirmarPassword.Text = desgloseUsuario[i];
                     }
                 }
 
